@@ -1,0 +1,13 @@
+using GALRIVAN.Databases;
+using GALRIVAN.Interface;
+
+namespace WebService
+{
+    public class DatabaseFactory
+    {
+        public static IDatabase GetDatabase()
+        {
+            return new SqlServerDatabase();
+        }
+    }
+}
