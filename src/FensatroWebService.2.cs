@@ -7,8 +7,8 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Data;
 using System.Data.SqlClient;
-using TLS.Fensatro.Entities;
-using TLS.Fensatro.DAO;
+using GALRIVAN.Fensatro.Entities;
+using GALRIVAN.Fensatro.DAO;
 
 namespace WebService{
     public partial class FensatroWebService : System.Web.Services.WebService
@@ -16,16 +16,16 @@ namespace WebService{
         [WebMethod]
         public DataSet QuocGia_SelectAll(string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             QuocGiaDAO dao = new QuocGiaDAO(db);
             DataSet ds = dao.SelectAll();
             return ds;
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.Site Site_Save(Site o,string username,string password)
+        public GALRIVAN.Fensatro.Entities.Site Site_Save(Site o,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
             Security.CheckLogin(username,password);
             SiteDAO dao = new SiteDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -41,7 +41,7 @@ namespace WebService{
         [WebMethod]
         public void Site_Delete(Guid id, string username, string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             SiteDAO dao = new SiteDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -54,9 +54,9 @@ namespace WebService{
             cn.Close();
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.Site Site_Get(Guid id,string username,string password)
+        public GALRIVAN.Fensatro.Entities.Site Site_Get(Guid id,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
             Security.CheckLogin(username,password);                  
             SiteDAO dao = new SiteDAO(db);
             Site o = dao.Get(id);
@@ -66,7 +66,7 @@ namespace WebService{
         public DataSet Site_SelectDynamic(string where,string order,string username,
             string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             SiteDAO dao = new SiteDAO(db);
             DataSet ds = dao.SelectDynamic(where,order);
@@ -75,16 +75,16 @@ namespace WebService{
         [WebMethod]
         public DataSet Site_SelectAll(string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             SiteDAO dao = new SiteDAO(db);
             DataSet ds = dao.SelectAll();
             return ds;
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.Sync Sync_Save(Sync o,string username,string password)
+        public GALRIVAN.Fensatro.Entities.Sync Sync_Save(Sync o,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
             Security.CheckLogin(username,password);
             SyncDAO dao = new SyncDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -100,7 +100,7 @@ namespace WebService{
         [WebMethod]
         public void Sync_Delete(Guid id, string username, string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             SyncDAO dao = new SyncDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -113,9 +113,9 @@ namespace WebService{
             cn.Close();
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.Sync Sync_Get(Guid id,string username,string password)
+        public GALRIVAN.Fensatro.Entities.Sync Sync_Get(Guid id,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
             Security.CheckLogin(username,password);                  
             SyncDAO dao = new SyncDAO(db);
             Sync o = dao.Get(id);
@@ -125,7 +125,7 @@ namespace WebService{
         public DataSet Sync_SelectDynamic(string where,string order,string username,
             string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             SyncDAO dao = new SyncDAO(db);
             DataSet ds = dao.SelectDynamic(where,order);
@@ -134,16 +134,16 @@ namespace WebService{
         [WebMethod]
         public DataSet Sync_SelectAll(string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             SyncDAO dao = new SyncDAO(db);
             DataSet ds = dao.SelectAll();
             return ds;
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.SyncDetail SyncDetail_Save(SyncDetail o,string username,string password)
+        public GALRIVAN.Fensatro.Entities.SyncDetail SyncDetail_Save(SyncDetail o,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
             Security.CheckLogin(username,password);
             SyncDetailDAO dao = new SyncDetailDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -159,7 +159,7 @@ namespace WebService{
         [WebMethod]
         public void SyncDetail_Delete(Guid id, string username, string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             SyncDetailDAO dao = new SyncDetailDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -172,9 +172,9 @@ namespace WebService{
             cn.Close();
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.SyncDetail SyncDetail_Get(Guid id,string username,string password)
+        public GALRIVAN.Fensatro.Entities.SyncDetail SyncDetail_Get(Guid id,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
             Security.CheckLogin(username,password);                  
             SyncDetailDAO dao = new SyncDetailDAO(db);
             SyncDetail o = dao.Get(id);
@@ -184,7 +184,7 @@ namespace WebService{
         public DataSet SyncDetail_SelectDynamic(string where,string order,string username,
             string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             SyncDetailDAO dao = new SyncDetailDAO(db);
             DataSet ds = dao.SelectDynamic(where,order);
@@ -193,16 +193,16 @@ namespace WebService{
         [WebMethod]
         public DataSet SyncDetail_SelectAll(string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             SyncDetailDAO dao = new SyncDetailDAO(db);
             DataSet ds = dao.SelectAll();
             return ds;
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.TienTe TienTe_Save(TienTe o,string username,string password)
+        public GALRIVAN.Fensatro.Entities.TienTe TienTe_Save(TienTe o,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
             Security.CheckLogin(username,password);
             TienTeDAO dao = new TienTeDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -218,7 +218,7 @@ namespace WebService{
         [WebMethod]
         public void TienTe_Delete(Guid id, string username, string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             TienTeDAO dao = new TienTeDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -231,9 +231,9 @@ namespace WebService{
             cn.Close();
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.TienTe TienTe_Get(Guid id,string username,string password)
+        public GALRIVAN.Fensatro.Entities.TienTe TienTe_Get(Guid id,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
             Security.CheckLogin(username,password);                  
             TienTeDAO dao = new TienTeDAO(db);
             TienTe o = dao.Get(id);
@@ -243,7 +243,7 @@ namespace WebService{
         public DataSet TienTe_SelectDynamic(string where,string order,string username,
             string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             TienTeDAO dao = new TienTeDAO(db);
             DataSet ds = dao.SelectDynamic(where,order);
@@ -252,16 +252,16 @@ namespace WebService{
         [WebMethod]
         public DataSet TienTe_SelectAll(string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             TienTeDAO dao = new TienTeDAO(db);
             DataSet ds = dao.SelectAll();
             return ds;
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.Tinh Tinh_Save(Tinh o,string username,string password)
+        public GALRIVAN.Fensatro.Entities.Tinh Tinh_Save(Tinh o,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
             Security.CheckLogin(username,password);
             TinhDAO dao = new TinhDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -277,7 +277,7 @@ namespace WebService{
         [WebMethod]
         public void Tinh_Delete(Guid id, string username, string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             TinhDAO dao = new TinhDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -290,9 +290,9 @@ namespace WebService{
             cn.Close();
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.Tinh Tinh_Get(Guid id,string username,string password)
+        public GALRIVAN.Fensatro.Entities.Tinh Tinh_Get(Guid id,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
             Security.CheckLogin(username,password);                  
             TinhDAO dao = new TinhDAO(db);
             Tinh o = dao.Get(id);
@@ -302,7 +302,7 @@ namespace WebService{
         public DataSet Tinh_SelectDynamic(string where,string order,string username,
             string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             TinhDAO dao = new TinhDAO(db);
             DataSet ds = dao.SelectDynamic(where,order);
@@ -311,16 +311,16 @@ namespace WebService{
         [WebMethod]
         public DataSet Tinh_SelectAll(string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             TinhDAO dao = new TinhDAO(db);
             DataSet ds = dao.SelectAll();
             return ds;
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.TinhTrangCV TinhTrangCV_Save(TinhTrangCV o,string username,string password)
+        public GALRIVAN.Fensatro.Entities.TinhTrangCV TinhTrangCV_Save(TinhTrangCV o,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
             Security.CheckLogin(username,password);
             TinhTrangCVDAO dao = new TinhTrangCVDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -336,7 +336,7 @@ namespace WebService{
         [WebMethod]
         public void TinhTrangCV_Delete(Guid id, string username, string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             TinhTrangCVDAO dao = new TinhTrangCVDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -349,9 +349,9 @@ namespace WebService{
             cn.Close();
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.TinhTrangCV TinhTrangCV_Get(Guid id,string username,string password)
+        public GALRIVAN.Fensatro.Entities.TinhTrangCV TinhTrangCV_Get(Guid id,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
             Security.CheckLogin(username,password);                  
             TinhTrangCVDAO dao = new TinhTrangCVDAO(db);
             TinhTrangCV o = dao.Get(id);
@@ -361,7 +361,7 @@ namespace WebService{
         public DataSet TinhTrangCV_SelectDynamic(string where,string order,string username,
             string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             TinhTrangCVDAO dao = new TinhTrangCVDAO(db);
             DataSet ds = dao.SelectDynamic(where,order);
@@ -370,16 +370,16 @@ namespace WebService{
         [WebMethod]
         public DataSet TinhTrangCV_SelectAll(string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             TinhTrangCVDAO dao = new TinhTrangCVDAO(db);
             DataSet ds = dao.SelectAll();
             return ds;
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.TinhTrangKhieuNai TinhTrangKhieuNai_Save(TinhTrangKhieuNai o,string username,string password)
+        public GALRIVAN.Fensatro.Entities.TinhTrangKhieuNai TinhTrangKhieuNai_Save(TinhTrangKhieuNai o,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
             Security.CheckLogin(username,password);
             TinhTrangKhieuNaiDAO dao = new TinhTrangKhieuNaiDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -395,7 +395,7 @@ namespace WebService{
         [WebMethod]
         public void TinhTrangKhieuNai_Delete(Guid id, string username, string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             TinhTrangKhieuNaiDAO dao = new TinhTrangKhieuNaiDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -408,9 +408,9 @@ namespace WebService{
             cn.Close();
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.TinhTrangKhieuNai TinhTrangKhieuNai_Get(Guid id,string username,string password)
+        public GALRIVAN.Fensatro.Entities.TinhTrangKhieuNai TinhTrangKhieuNai_Get(Guid id,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
             Security.CheckLogin(username,password);                  
             TinhTrangKhieuNaiDAO dao = new TinhTrangKhieuNaiDAO(db);
             TinhTrangKhieuNai o = dao.Get(id);
@@ -420,7 +420,7 @@ namespace WebService{
         public DataSet TinhTrangKhieuNai_SelectDynamic(string where,string order,string username,
             string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             TinhTrangKhieuNaiDAO dao = new TinhTrangKhieuNaiDAO(db);
             DataSet ds = dao.SelectDynamic(where,order);
@@ -429,7 +429,7 @@ namespace WebService{
         [WebMethod]
         public DataSet TinhTrangKhieuNai_SelectAll(string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             TinhTrangKhieuNaiDAO dao = new TinhTrangKhieuNaiDAO(db);
             DataSet ds = dao.SelectAll();
@@ -438,7 +438,7 @@ namespace WebService{
         [WebMethod]
         public void User_Delete(Guid id, string username, string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);
             UserDAO dao = new UserDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -451,9 +451,9 @@ namespace WebService{
             cn.Close();
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.User User_Get(Guid id,string username,string password)
+        public GALRIVAN.Fensatro.Entities.User User_Get(Guid id,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
             Security.CheckLogin(username,password);                  
             UserDAO dao = new UserDAO(db);
             User o = dao.Get(id);
@@ -463,7 +463,7 @@ namespace WebService{
         public DataSet User_SelectDynamic(string where,string order,string username,
             string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             UserDAO dao = new UserDAO(db);
             DataSet ds = dao.SelectDynamic(where,order);
@@ -472,16 +472,16 @@ namespace WebService{
         [WebMethod]
         public DataSet User_SelectAll(string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             UserDAO dao = new UserDAO(db);
             DataSet ds = dao.SelectAll();
             return ds;
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.UserPermission UserPermission_Save(UserPermission o,string username,string password)
+        public GALRIVAN.Fensatro.Entities.UserPermission UserPermission_Save(UserPermission o,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
             Security.CheckLogin(username,password);
             UserPermissionDAO dao = new UserPermissionDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -497,7 +497,7 @@ namespace WebService{
         [WebMethod]
         public void UserPermission_Delete(Guid id, string username, string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             UserPermissionDAO dao = new UserPermissionDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -510,9 +510,9 @@ namespace WebService{
             cn.Close();
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.UserPermission UserPermission_Get(Guid id,string username,string password)
+        public GALRIVAN.Fensatro.Entities.UserPermission UserPermission_Get(Guid id,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
             Security.CheckLogin(username,password);                  
             UserPermissionDAO dao = new UserPermissionDAO(db);
             UserPermission o = dao.Get(id);
@@ -522,7 +522,7 @@ namespace WebService{
         public DataSet UserPermission_SelectDynamic(string where,string order,string username,
             string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             UserPermissionDAO dao = new UserPermissionDAO(db);
             DataSet ds = dao.SelectDynamic(where,order);
@@ -531,16 +531,16 @@ namespace WebService{
         [WebMethod]
         public DataSet UserPermission_SelectAll(string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             UserPermissionDAO dao = new UserPermissionDAO(db);
             DataSet ds = dao.SelectAll();
             return ds;
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.LoaiLienHe LoaiLienHe_Save(LoaiLienHe o,string username,string password)
+        public GALRIVAN.Fensatro.Entities.LoaiLienHe LoaiLienHe_Save(LoaiLienHe o,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();
             Security.CheckLogin(username,password);
             LoaiLienHeDAO dao = new LoaiLienHeDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -556,7 +556,7 @@ namespace WebService{
         [WebMethod]
         public void LoaiLienHe_Delete(Guid id, string username, string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             LoaiLienHeDAO dao = new LoaiLienHeDAO(db);
             IDbConnection cn = db.GetConnection();
@@ -569,9 +569,9 @@ namespace WebService{
             cn.Close();
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.LoaiLienHe LoaiLienHe_Get(Guid id,string username,string password)
+        public GALRIVAN.Fensatro.Entities.LoaiLienHe LoaiLienHe_Get(Guid id,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
             Security.CheckLogin(username,password);                  
             LoaiLienHeDAO dao = new LoaiLienHeDAO(db);
             LoaiLienHe o = dao.Get(id);
@@ -581,7 +581,7 @@ namespace WebService{
         public DataSet LoaiLienHe_SelectDynamic(string where,string order,string username,
             string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             LoaiLienHeDAO dao = new LoaiLienHeDAO(db);
             DataSet ds = dao.SelectDynamic(where,order);
@@ -590,16 +590,16 @@ namespace WebService{
         [WebMethod]
         public DataSet LoaiLienHe_SelectAll(string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             LoaiLienHeDAO dao = new LoaiLienHeDAO(db);
             DataSet ds = dao.SelectAll();
             return ds;
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.PLCplus PLCplus_Get(Guid id,string username,string password)
+        public GALRIVAN.Fensatro.Entities.PLCplus PLCplus_Get(Guid id,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
             Security.CheckLogin(username,password);                  
             PLCplusDAO dao = new PLCplusDAO(db);
             PLCplus o = dao.Get(id);
@@ -609,7 +609,7 @@ namespace WebService{
         public DataSet PLCplus_SelectDynamic(string where,string order,string username,
             string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             PLCplusDAO dao = new PLCplusDAO(db);
             DataSet ds = dao.SelectDynamic(where,order);
@@ -618,16 +618,16 @@ namespace WebService{
         [WebMethod]
         public DataSet PLCplus_SelectAll(string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             PLCplusDAO dao = new PLCplusDAO(db);
             DataSet ds = dao.SelectAll();
             return ds;
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.PLCPlusAccount PLCPlusAccount_Get(Guid id,string username,string password)
+        public GALRIVAN.Fensatro.Entities.PLCPlusAccount PLCPlusAccount_Get(Guid id,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
             Security.CheckLogin(username,password);                  
             PLCPlusAccountDAO dao = new PLCPlusAccountDAO(db);
             PLCPlusAccount o = dao.Get(id);
@@ -637,7 +637,7 @@ namespace WebService{
         public DataSet PLCPlusAccount_SelectDynamic(string where,string order,string username,
             string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             PLCPlusAccountDAO dao = new PLCPlusAccountDAO(db);
             DataSet ds = dao.SelectDynamic(where,order);
@@ -646,16 +646,16 @@ namespace WebService{
         [WebMethod]
         public DataSet PLCPlusAccount_SelectAll(string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();  
             Security.CheckLogin(username,password);                       
             PLCPlusAccountDAO dao = new PLCPlusAccountDAO(db);
             DataSet ds = dao.SelectAll();
             return ds;
         }
         [WebMethod]
-        public TLS.Fensatro.Entities.PLIMN PLIMN_Get(Guid id,string username,string password)
+        public GALRIVAN.Fensatro.Entities.PLIMN PLIMN_Get(Guid id,string username,string password)
         {
-            TLS.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
+            GALRIVAN.Interface.IDatabase db = WebService.DatabaseFactory.GetDatabase();     
             Security.CheckLogin(username,password);                  
             PLIMNDAO dao = new PLIMNDAO(db);
             PLIMN o = dao.Get(id);

@@ -5,9 +5,9 @@ using System.Web;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
-using TLS.Fensatro.Entities;
-using TLS.Fensatro.DAO;
-using TLS.Interface;
+using GALRIVAN.Fensatro.Entities;
+using GALRIVAN.Fensatro.DAO;
+using GALRIVAN.Interface;
 
 namespace WebService
 {

@@ -25,7 +25,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaicv.Save(o,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Save(username, o,"LoaiCV", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -42,7 +42,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaicv.Delete(id,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Delete(username, id,"LoaiCV", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -86,7 +86,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaidv.Save(o,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Save(username, o,"LoaiDV", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -103,7 +103,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaidv.Delete(id,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Delete(username, id,"LoaiDV", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -147,7 +147,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaidvcplus.Save(o,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Save(username, o,"LoaiDVCPlus", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -164,7 +164,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaidvcplus.Delete(id,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Delete(username, id,"LoaiDVCPlus", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -208,7 +208,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaidvimn.Save(o,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Save(username, o,"LoaiDVIMN", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -225,7 +225,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaidvimn.Delete(id,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Delete(username, id,"LoaiDVIMN", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -269,7 +269,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaiepirb.Save(o,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Save(username, o,"LoaiEPIRB", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -286,7 +286,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaiepirb.Delete(id,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Delete(username, id,"LoaiEPIRB", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -330,7 +330,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaikh.Save(o,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Save(username, o,"LoaiKH", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -347,7 +347,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaikh.Delete(id,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Delete(username, id,"LoaiKH", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -391,7 +391,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaiphuongtien.Save(o,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Save(username, o,"LoaiPhuongTien", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -408,7 +408,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaiphuongtien.Delete(id,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Delete(username, id,"LoaiPhuongTien", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -452,7 +452,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaitau.Save(o,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Save(username, o,"LoaiTau", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -469,7 +469,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaitau.Delete(id,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Delete(username, id,"LoaiTau", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -513,7 +513,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaithietbi.Save(o,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Save(username, o,"LoaiThietBi", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -530,7 +530,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 loaithietbi.Delete(id,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Delete(username, id,"LoaiThietBi", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -574,7 +574,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 log.Save(o,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Save(username, o,"Log", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -591,7 +591,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 log.Delete(id,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Delete(username, id,"Log", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -635,7 +635,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 logerror.Save(o,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Save(username, o,"LogError", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }
@@ -652,7 +652,7 @@ namespace WebService
             using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
             {
                 logerror.Delete(id,dbconnect,dbTransaction);
-                GALRIVAN.Fensatro.Mapping.Synchronize sync = Synchronize.GetSynchronize();
+                Synchronize sync = Synchronize.GetSynchronize();
                 sync.Delete(username, id,"LogError", dbconnect, dbTransaction);
                 dbTransaction.Commit();
             }

@@ -1,13 +1,13 @@
 using System;
 using System.Data;
 using System.Linq;
-using TLS.Fensatro.Entities;
-using TLS.Fensatro.Mapping;
-using TLS.Fensatro.DAO;
+using GALRIVAN.Fensatro.Entities;
+using GALRIVAN.Fensatro.Mapping;
+using GALRIVAN.Fensatro.DAO;
 using System.Web;
-using TLS.Databases;
-using TLS.Interface;
-using TLS.Commons;
+using GALRIVAN.Databases;
+using GALRIVAN.Interface;
+using GALRIVAN.Commons;
 
 namespace WebService
 {

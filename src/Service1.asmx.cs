@@ -9,7 +9,6 @@ using GALRIVAN.Fensatro.Entities;
 using GALRIVAN.Fensatro.DAO;
 using GALRIVAN.Interface;
 using System.Xml.Serialization;
-using GALRIVAN.Fensatro.Entities.Search;
 using GALRIVAN.Fensatro.Mapping;
 using GALRIVAN.Commons;
 

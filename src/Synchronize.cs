@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using TLS.Fensatro.DAO;
-using TLS.Fensatro.Entities;
-using TLS.Interface;
-using TLS.Commons;
-using TLS.Fensatro.Mapping;
-using TLS.Databases;
+using GALRIVAN.Fensatro.DAO;
+using GALRIVAN.Fensatro.Entities;
+using GALRIVAN.Interface;
+using GALRIVAN.Commons;
+using GALRIVAN.Fensatro.Mapping;
+using GALRIVAN.Databases;
 
 namespace WebService
 {

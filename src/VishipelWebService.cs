@@ -5,15 +5,15 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Collections.Generic;
 
-using TLS.Interface;
-using TLS.Commons;
-using TLS.Vishipel.Entities;
-using TLS.Vishipel.DAO;
-using TLS.Vishipel.Mapping;
+using GALRIVAN.Interface;
+using GALRIVAN.Commons;
+using GALRIVAN.Fensatro.Entities;
+using GALRIVAN.Fensatro.DAO;
+using GALRIVAN.Fensatro.Mapping;
 
 namespace WebService
 {
-    public partial class VishipelWebService : System.Web.Services.WebService
+    public partial class FensatroWebService : System.Web.Services.WebService
     {
         /// <summary>
         /// Lưu hợp đồng cùng các phụ lục Cplus, Inmarsat và VTD hàng hải
@@ -40,7 +40,7 @@ namespace WebService
                 {
                     IDRow = hd.Id,
                     UpdateTable = "HopDong",
-                    UpdateType = Synchronize.INSERTORUPDATE,
+                    UpdateType = Synchronize.InsertUpdateType,
                     Record = hd
                 });
 
@@ -58,7 +58,7 @@ namespace WebService
                         {
                             IDRow = item.Id,
                             UpdateTable = "PLCplus",
-                            UpdateType = Synchronize.INSERTORUPDATE
+                            UpdateType = Synchronize.InsertUpdateType
                         });
 
                         // 20.11.2012: Save danh sách tài khoản trong datasource vào DB
@@ -77,7 +77,7 @@ namespace WebService
                                     {
                                         IDRow = entitPLCplusAccount.Id,
                                         UpdateTable = "PLCPlusAccount",
-                                        UpdateType = Synchronize.INSERTORUPDATE
+                                        UpdateType = Synchronize.InsertUpdateType
                                     });
                                 }
 
@@ -95,7 +95,7 @@ namespace WebService
                                 {
                                     IDRow = deleteKey,
                                     UpdateTable = "PLCPlusAccount",
-                                    UpdateType = Synchronize.DELETE                                  
+                                    UpdateType = Synchronize.DeleteType                                  
                                 });                                
                             }
                         }
@@ -116,13 +116,13 @@ namespace WebService
                         {
                             IDRow = (Guid)dr["IDPLCplus"],
                             UpdateTable = "PLCplus",
-                            UpdateType = Synchronize.DELETE
+                            UpdateType = Synchronize.DeleteType
                         });
 
                         lsSyncDetail.Add(new SyncDetail()
                         {
                             UpdateTable = "PLCplus",
-                            UpdateType = Synchronize.DELETEBYCONDITION,
+                            UpdateType = Synchronize.DeleteDynamicType,
                             WhereCondition = string.Format("IDPLCplus='{0}'", dr["IDPLCplus"])
                         });
                     }
@@ -142,7 +142,7 @@ namespace WebService
                         {
                             IDRow = item.Id,
                             UpdateTable = "PLInmarsat",
-                            UpdateType = Synchronize.INSERTORUPDATE
+                            UpdateType = Synchronize.InsertUpdateType
                         });
 
                         DataTable dtIMNs = item.IMNs;
@@ -159,7 +159,7 @@ namespace WebService
                                     {
                                         IDRow = inmarsatIMN.Id,
                                         UpdateTable = "PLInmarsatIMN",
-                                        UpdateType = Synchronize.INSERTORUPDATE
+                                        UpdateType = Synchronize.InsertUpdateType
                                     });
                                 }
                             }
@@ -174,7 +174,7 @@ namespace WebService
                                 {
                                     IDRow = deleteKey,
                                     UpdateTable = "PLInmarsatIMN",
-                                    UpdateType = Synchronize.DELETE
+                                    UpdateType = Synchronize.DeleteType
                                 });
                             }
                         }
@@ -193,12 +193,12 @@ namespace WebService
                         {
                             IDRow = (Guid)dr["IDPLInmarsat"],
                             UpdateTable = "PLInmarsat",
-                            UpdateType = Synchronize.DELETE
+                            UpdateType = Synchronize.DeleteType
                         });
                         lsSyncDetail.Add(new SyncDetail()
                         {
                             UpdateTable = "PLInmarsat",
-                            UpdateType = Synchronize.DELETEBYCONDITION,
+                            UpdateType = Synchronize.DeleteDynamicType,
                             WhereCondition = string.Format("IDPLInmarsat='{0}'", dr["IDPLInmarsat"])
                         });
                     }
@@ -217,7 +217,7 @@ namespace WebService
                         {
                             IDRow = item.Id,
                             UpdateTable = "PLVTDHangHai",
-                            UpdateType = Synchronize.INSERTORUPDATE
+                            UpdateType = Synchronize.InsertUpdateType
                         });
 
                         DataTable dtVTHangHais = item.ThueBao;
@@ -235,7 +235,7 @@ namespace WebService
                                     {
                                         IDRow = vtHangHaiThueBao.Id,
                                         UpdateTable = "PLVTDHangHaiThueBao",
-                                        UpdateType = Synchronize.INSERTORUPDATE
+                                        UpdateType = Synchronize.InsertUpdateType
                                     });
                                 }
                             }
@@ -250,7 +250,7 @@ namespace WebService
                                 {
                                     IDRow = deleteKey,
                                     UpdateTable = "PLVTDHangHaiThueBao",
-                                    UpdateType = Synchronize.DELETE
+                                    UpdateType = Synchronize.DeleteType
                                 });
                             }
                         }
@@ -270,12 +270,12 @@ namespace WebService
                         {
                             IDRow = (Guid)dr["IDPLVTDHangHai"],
                             UpdateTable = "PLVTDHangHai",
-                            UpdateType = Synchronize.DELETE
+                            UpdateType = Synchronize.DeleteType
                         });
                         lsSyncDetail.Add(new SyncDetail()
                         {
                             UpdateTable = "PLVTDHangHai",
-                            UpdateType = Synchronize.DELETEBYCONDITION,
+                            UpdateType = Synchronize.DeleteDynamicType,
                             WhereCondition = string.Format("IDPLVTDHangHai='{0}'", dr["IDPLVTDHangHai"])
                         });
                     }
@@ -322,14 +322,14 @@ namespace WebService
                 {
                     IDRow = hd.Id,
                     UpdateTable = "HopDong",
-                    UpdateType = Synchronize.INSERTORUPDATE,
+                    UpdateType = Synchronize.InsertUpdateType,
                     Record = hd
                 });
                 lsSyncDetail.Add(new SyncDetail()
                 {
                     IDRow = mmsi.Id,
                     UpdateTable = "PLMMSI",
-                    UpdateType = Synchronize.INSERTORUPDATE
+                    UpdateType = Synchronize.InsertUpdateType
                 });
 
                 foreach (EPIRB item in lsEPIRB)
@@ -341,7 +341,7 @@ namespace WebService
                     {
                         IDRow = item.Id,
                         UpdateTable = "EPIRB",
-                        UpdateType = Synchronize.INSERTORUPDATE
+                        UpdateType = Synchronize.InsertUpdateType
                     });
                 }
                 foreach (Guid idEPIRB in lsDelete)
@@ -351,7 +351,7 @@ namespace WebService
                     {
                         IDRow = idEPIRB,
                         UpdateTable = "EPIRB",
-                        UpdateType = Synchronize.DELETE
+                        UpdateType = Synchronize.DeleteType
                     });
                 }
 
@@ -419,7 +419,7 @@ namespace WebService
                 {
                     IDRow = aHD.Id,
                     UpdateTable = "HopDong",
-                    UpdateType = Synchronize.INSERTORUPDATE,
+                    UpdateType = Synchronize.InsertUpdateType,
                     Record = aHD
                 });
 
@@ -435,7 +435,7 @@ namespace WebService
                     {
                         IDRow = item.Id,
                         UpdateTable = "PLVT02",
-                        UpdateType = Synchronize.INSERTORUPDATE
+                        UpdateType = Synchronize.InsertUpdateType
                     });
                 }
 
@@ -449,7 +449,7 @@ namespace WebService
                         {
                             IDRow = item.Id,
                             UpdateTable = "PLVT02",
-                            UpdateType = Synchronize.DELETE
+                            UpdateType = Synchronize.DeleteType
                         });
                     }
                 }
@@ -527,7 +527,7 @@ namespace WebService
                 {
                     IDRow = o.Id,
                     UpdateTable = "User",
-                    UpdateType = Synchronize.INSERTORUPDATE,
+                    UpdateType = Synchronize.InsertUpdateType,
                     Record = o
                 });
 
@@ -536,7 +536,7 @@ namespace WebService
                 {
                     WhereCondition = string.Format("IDUser='{0}'", o.Id),
                     UpdateTable = "UserPermission",
-                    UpdateType = Synchronize.DELETEBYCONDITION
+                    UpdateType = Synchronize.DeleteDynamicType
                 });
 
                 DataTable dtgrantPermission = grantPermission.Tables[0];
@@ -552,7 +552,7 @@ namespace WebService
                         {
                             IDRow = up.Id,
                             UpdateTable = "UserPermission",
-                            UpdateType = Synchronize.INSERTORUPDATE
+                            UpdateType = Synchronize.InsertUpdateType
                         });
                     }
                     else

@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using GALRIVAN.Commons;
+using GALRIVAN.Fensatro.Entities;
+using GALRIVAN.Interface;
+
+namespace GALRIVAN.Fensatro.DAO
+{
+    /// <summary>
+    /// The standard methods of every DAO. The table is named as the entity, its key column is
+    /// "ID" + the table name (mapped to Id), and the other columns are named as the entity's
+    /// writable properties of a column type (RecordSecurityLevel aside).
+    /// </summary>
+    public class BaseDAO<T> where T : Entity, new()
+    {
+        private static readonly Type[] ColumnTypes = { typeof(Guid), typeof(string), typeof(int), typeof(double), typeof(DateTime), typeof(bool), typeof(byte[]) };
+
+        protected static readonly string Table = typeof(T).Name;
+        protected static readonly string Key = "ID" + Table;
+        private static readonly PropertyInfo[] Columns = typeof(T).GetProperties()
+            .Where(p => p.CanWrite && p.Name != "Id" && p.Name != "RecordSecurityLevel" && ColumnTypes.Contains(p.PropertyType))
+            .ToArray();
+
+        protected IDatabase db;
+
+        public BaseDAO(IDatabase db)
+        {
+            this.db = db;
+        }
+
+        /// <summary>
+        /// Inserts the entity when its Id is empty (giving it a new Id first), else updates its row.
+        /// </summary>
+        public void Save(T o, IDbConnection con, IDbTransaction ts)
+        {
+            bool insert = o.Id == Guid.Empty;
+            if (insert)
+                o.Id = Guid.NewGuid();
+            List<object> values = new List<object> { o.Id };
+            values.AddRange(Columns.Select(p => p.GetValue(o)));
+            string sql;
+            if (insert)
+                sql = string.Format("INSERT INTO \"{0}\" (\"{1}\"{2}) VALUES (@p0{3})", Table, Key,
+                    string.Concat(Columns.Select(p => ", \"" + p.Name + "\"")),
+                    string.Concat(Columns.Select((p, i) => ", @p" + (i + 1))));
+            else
+                sql = string.Format("UPDATE \"{0}\" SET {1} WHERE \"{2}\"=@p0", Table,
+                    string.Join(", ", Columns.Select((p, i) => "\"" + p.Name + "\"=@p" + (i + 1))), Key);
+            Execute(sql, con, ts, values.ToArray());
+        }
+
+        public void Delete(Guid id, IDbConnection con, IDbTransaction ts)
+        {
+            Execute(string.Format("DELETE FROM \"{0}\" WHERE \"{1}\"=@p0", Table, Key), con, ts, id);
+        }
+
+        public void DeleteDynamic(string where, IDbConnection con, IDbTransaction ts)
+        {
+            Execute(string.Format("DELETE FROM \"{0}\"", Table) + Where(where), con, ts);
+        }
+
+        public T Get(Guid id)
+        {
+            DataTable dt = Query(string.Format("SELECT * FROM \"{0}\" WHERE \"{1}\"=@p0", Table, Key), id).Tables[0];
+            return dt.Rows.Count > 0 ? ToEntity(dt.Rows[0]) : null;
+        }
+
+        public DataSet SelectDynamic(string where, string order)
+        {
+            return Query(SelectSql(where, order));
+        }
+
+        public DataSet SelectDynamic(string where, string order, IDbConnection con, IDbTransaction ts)
+        {
+            return Query(SelectSql(where, order), con, ts);
+        }
+
+        public DataSet SelectAll()
+        {
+            return SelectDynamic("", "");
+        }
+
+        private static string SelectSql(string where, string order)
+        {
+            string sql = string.Format("SELECT * FROM \"{0}\"", Table) + Where(where);
+            if (!string.IsNullOrEmpty(order))
+                sql += " ORDER BY " + order;
+            return sql;
+        }
+
+        private static string Where(string where)
+        {
+            return string.IsNullOrEmpty(where) ? "" : " WHERE " + where;
+        }
+
+        /// <summary>
+        /// Maps a row (of this table, or of a table whose columns are named the same) to an entity;
+        /// a missing column or DBNull leaves the property at its default.
+        /// </summary>
+        public static T ToEntity(DataRow row)
+        {
+            T o = new T();
+            DataColumnCollection cols = row.Table.Columns;
+            if (cols.Contains(Key))
+                o.Id = (Guid)FromDb(row[Key], typeof(Guid));
+            foreach (PropertyInfo p in Columns)
+            {
+                if (cols.Contains(p.Name) && row[p.Name] != DBNull.Value)
+                    p.SetValue(o, FromDb(row[p.Name], p.PropertyType));
+            }
+            return o;
+        }
+
+        private static object FromDb(object v, Type t)
+        {
+            if (t == typeof(Guid))
+                return Common.ParseGuid(v);
+            if (t == typeof(byte[]))
+                return v;
+            return Convert.ChangeType(v, t);
+        }
+
+        /// <summary>
+        /// Runs a query whose values are bound as @p0, @p1, ... on a connection of its own.
+        /// </summary>
+        protected DataSet Query(string sql, params object[] values)
+        {
+            IDbConnection con = db.GetConnection();
+            try
+            {
+                return Query(sql, con, null, values);
+            }
+            finally
+            {
+                con.Close();
+            }
+        }
+
+        protected DataSet Query(string sql, IDbConnection con, IDbTransaction ts, params object[] values)
+        {
+            IDbDataAdapter adapter = db.CreateDataAdapter();
+            adapter.SelectCommand = Command(sql, con, ts, values);
+            DataSet ds = new DataSet();
+            adapter.Fill(ds);
+            return ds;
+        }
+
+        protected void Execute(string sql, IDbConnection con, IDbTransaction ts, params object[] values)
+        {
+            Command(sql, con, ts, values).ExecuteNonQuery();
+        }
+
+        private static IDbCommand Command(string sql, IDbConnection con, IDbTransaction ts, object[] values)
+        {
+            IDbCommand cmd = con.CreateCommand();
+            cmd.CommandText = sql;
+            cmd.Transaction = ts;
+            for (int i = 0; i < values.Length; i++)
+            {
+                IDbDataParameter p = cmd.CreateParameter();
+                p.ParameterName = "@p" + i;
+                object v = values[i];
+                p.Value = v == null || (v is DateTime && (DateTime)v == DateTime.MinValue) ? DBNull.Value : v;
+                cmd.Parameters.Add(p);
+            }
+            return cmd;
+        }
+    }
+}

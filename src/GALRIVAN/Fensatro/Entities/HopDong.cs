@@ -1,0 +1,10 @@
+using System;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class HopDong : Entity
+    {
+        public Guid IDLoaiDV { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class LoaiDVCPlus : Entity
+    {
+        public string TenLoaiDVCPlus { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class LoaiKH : Entity
+    {
+        public string TenLoaiKH { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class LoaiPL : Entity
+    {
+        public string TenLoaiPL { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class LoaiThietBi : Entity
+    {
+        public string TenLoaiThietBi { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class LogError : Entity
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class MauSac : Entity
+    {
+        public string TenMauSac { get; set; }
+    }
+}

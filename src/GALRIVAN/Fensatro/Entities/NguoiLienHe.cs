@@ -1,0 +1,10 @@
+using System;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class NguoiLienHe : Entity
+    {
+        public Guid IDKhachHang { get; set; }
+    }
+}

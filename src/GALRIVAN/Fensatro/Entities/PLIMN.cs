@@ -1,0 +1,10 @@
+using System;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class PLIMN : Entity
+    {
+        public Guid IDHopDong { get; set; }
+    }
+}

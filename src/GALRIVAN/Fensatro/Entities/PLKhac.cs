@@ -1,0 +1,10 @@
+using System;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class PLKhac : Entity
+    {
+        public Guid IDHopdong { get; set; }
+    }
+}

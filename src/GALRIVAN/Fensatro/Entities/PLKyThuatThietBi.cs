@@ -1,0 +1,12 @@
+using System;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class PLKyThuatThietBi : Entity
+    {
+        public Guid IDHopDong { get; set; }
+
+        public Guid IDThietBi { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class PLMMSI : Entity
+    {
+        public Guid IDHopDong { get; set; }
+
+        public string MoTa { get; set; }
+    }
+}

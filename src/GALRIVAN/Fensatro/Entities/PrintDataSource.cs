@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class PrintDataSource : Entity
+    {
+        public List<PrintParameter> Parameters { get; set; } = new List<PrintParameter>();
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace GALRIVAN.Fensatro.Entities
+{
+    [Serializable]
+    public class TienTe : Entity
+    {
+        public string TenTienTe { get; set; }
+    }
+}
