@@ -54,7 +54,8 @@ CREATE TABLE "Email" (
 );
 
 CREATE TABLE "GroupUser" (
-    "IDGroupUser" CHAR(36) NOT NULL PRIMARY KEY
+    "IDGroupUser" CHAR(36) NOT NULL PRIMARY KEY,
+    "GroupUserName" VARCHAR(255)
 );
 
 CREATE TABLE "GroupUserPermission" (
@@ -268,7 +269,8 @@ CREATE TABLE "Parameter" (
 );
 
 CREATE TABLE "Permission" (
-    "IDPermission" CHAR(36) NOT NULL PRIMARY KEY
+    "IDPermission" CHAR(36) NOT NULL PRIMARY KEY,
+    "FormName" VARCHAR(255)
 );
 
 CREATE TABLE "PhanLoaiKH1" (
@@ -392,7 +394,9 @@ CREATE TABLE "User" (
     "IDUser" CHAR(36) NOT NULL PRIMARY KEY,
     "Username" VARCHAR(255),
     "Password" VARCHAR(255),
-    "IDGroupUser" CHAR(36)
+    "IDGroupUser" CHAR(36),
+    "Name" VARCHAR(255),
+    "Department" VARCHAR(255)
 );
 
 CREATE TABLE "UserPermission" (

@@ -97,9 +97,8 @@ namespace WebService
             SyncDetail sd = new SyncDetail();
             sd.WhereCondition = whereCondition;
             sd.UpdateTable = table;
-            // Queued with the plain delete type; the where condition is what tells it apart from a
-            // single-row delete.
-            sd.UpdateType = DeleteType;
+            // Queued as a delete by condition, as every other delete by condition is.
+            sd.UpdateType = DeleteDynamicType;
             s.Save(u, sd, con, ts);
         }
 
@@ -146,7 +145,8 @@ namespace WebService
                 {
                     // The same SyncDetail objects are reused for each site. IDSync and InOrder are
                     // overwritten on every pass, so once this returns they hold the last site's
-                    // values.
+                    // values; the empty Id makes each pass insert the site's own copy.
+                    sd.Id = Guid.Empty;
                     sd.IDSync = sync.Id;
                     // Order restarts for each site. With three details, every site gets orders 0,
                     // 1 and 2 in list order.

@@ -494,6 +494,9 @@ namespace WebService
         {
             IDatabase db = DatabaseFactory.GetDatabase();
             Security.CheckLogin(username, password);
+            IDbConnection conn = db.GetConnection();
+            new LogDAO(db).Save(new Log() { Table = table, IDRow = id, IDNguoiUpdate = Common.ParseGuid(IDNguoiDung), NgayUpdate = DateTime.Now, Username = username }, conn, null);
+            conn.Close();
         }
 
         /// <summary>

@@ -124,6 +124,23 @@ namespace GALRIVAN.Fensatro.DAO
         }
 
         /// <summary>
+        /// " AND (@pN IS NULL OR column LIKE @pN)": the text filter bound as @pN by Like, where null
+        /// filters nothing.
+        /// </summary>
+        protected static string Contains(string column, int index)
+        {
+            return string.Format(" AND (@p{0} IS NULL OR {1} LIKE @p{0})", index, column);
+        }
+
+        /// <summary>
+        /// The value of a text filter: null (no filter) when empty, else "%text%".
+        /// </summary>
+        protected static string Like(string text)
+        {
+            return string.IsNullOrEmpty(text) ? null : "%" + text + "%";
+        }
+
+        /// <summary>
         /// Runs a query whose values are bound as @p0, @p1, ... on a connection of its own.
         /// </summary>
         protected DataSet Query(string sql, params object[] values)

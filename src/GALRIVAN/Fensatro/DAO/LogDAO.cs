@@ -11,9 +11,12 @@ namespace GALRIVAN.Fensatro.DAO
         {
         }
 
+        /// <summary>
+        /// The record's Log rows, newest first.
+        /// </summary>
         public DataSet SelectCondition(string table, Guid id)
         {
-            throw new NotImplementedException();
+            return Query("SELECT * FROM \"Log\" WHERE \"Table\" = @p0 AND \"IDRow\" = @p1 ORDER BY \"NgayUpdate\" DESC", table, id);
         }
     }
 }

@@ -11,9 +11,13 @@ namespace GALRIVAN.Fensatro.DAO
         {
         }
 
+        /// <summary>
+        /// The permissions (Permission rows) that the user holds on the form.
+        /// </summary>
         public DataSet SelectCondition(Guid idUser, string formName)
         {
-            throw new NotImplementedException();
+            return Query("SELECT p.* FROM \"Permission\" p JOIN \"UserPermission\" up ON up.\"IDPermission\" = p.\"IDPermission\" WHERE up.\"IDUser\" = @p0"
+                + Contains("p.\"FormName\"", 1), idUser, Like(formName));
         }
     }
 }

@@ -5,5 +5,6 @@ namespace GALRIVAN.Fensatro.Entities
     [Serializable]
     public class GroupUser : Entity
     {
+        public string GroupUserName { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace GALRIVAN.Fensatro.Entities
     [Serializable]
     public class Permission : Entity
     {
+        public string FormName { get; set; }
     }
 }

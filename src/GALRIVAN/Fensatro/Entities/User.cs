@@ -10,5 +10,9 @@ namespace GALRIVAN.Fensatro.Entities
         public string Password { get; set; }
 
         public Guid IDGroupUser { get; set; }
+
+        public string Name { get; set; }
+
+        public string Department { get; set; }
     }
 }
