@@ -289,7 +289,8 @@ CREATE TABLE "PhongBan" (
 );
 
 CREATE TABLE "PrintDataSource" (
-    "IDPrintDataSource" CHAR(36) NOT NULL PRIMARY KEY
+    "IDPrintDataSource" CHAR(36) NOT NULL PRIMARY KEY,
+    "SQL" TEXT
 );
 
 CREATE TABLE "PrintItem" (
@@ -306,7 +307,9 @@ CREATE TABLE "PrintPage" (
 
 CREATE TABLE "PrintParameter" (
     "IDPrintParameter" CHAR(36) NOT NULL PRIMARY KEY,
-    "IDPrintDataSource" CHAR(36)
+    "IDPrintDataSource" CHAR(36),
+    "ParameterName" VARCHAR(255),
+    "Value" VARCHAR(255)
 );
 
 CREATE TABLE "PrintService" (

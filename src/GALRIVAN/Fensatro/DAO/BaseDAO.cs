@@ -14,21 +14,18 @@ namespace GALRIVAN.Fensatro.DAO
     /// "ID" + the table name (mapped to Id), and the other columns are named as the entity's
     /// writable properties of a column type (RecordSecurityLevel aside).
     /// </summary>
-    public class BaseDAO<T> where T : Entity, new()
+    public class BaseDAO<T> : BaseDAO where T : Entity, new()
     {
         private static readonly Type[] ColumnTypes = { typeof(Guid), typeof(string), typeof(int), typeof(double), typeof(DateTime), typeof(bool), typeof(byte[]) };
 
         protected static readonly string Table = typeof(T).Name;
         protected static readonly string Key = "ID" + Table;
-        private static readonly PropertyInfo[] Columns = typeof(T).GetProperties()
+        protected static readonly PropertyInfo[] Columns = typeof(T).GetProperties()
             .Where(p => p.CanWrite && p.Name != "Id" && p.Name != "RecordSecurityLevel" && ColumnTypes.Contains(p.PropertyType))
             .ToArray();
 
-        protected IDatabase db;
-
-        public BaseDAO(IDatabase db)
+        public BaseDAO(IDatabase db) : base(db)
         {
-            this.db = db;
         }
 
         /// <summary>
@@ -83,9 +80,9 @@ namespace GALRIVAN.Fensatro.DAO
             return SelectDynamic("", "");
         }
 
-        private static string SelectSql(string where, string order)
+        protected static string SelectSql(string where, string order, string columns = "*")
         {
-            string sql = string.Format("SELECT * FROM \"{0}\"", Table) + Where(where);
+            string sql = string.Format("SELECT {0} FROM \"{1}\"", columns, Table) + Where(where);
             if (!string.IsNullOrEmpty(order))
                 sql += " ORDER BY " + order;
             return sql;
@@ -121,69 +118,6 @@ namespace GALRIVAN.Fensatro.DAO
             if (t == typeof(byte[]))
                 return v;
             return Convert.ChangeType(v, t);
-        }
-
-        /// <summary>
-        /// " AND (@pN IS NULL OR column LIKE @pN)": the text filter bound as @pN by Like, where null
-        /// filters nothing.
-        /// </summary>
-        protected static string Contains(string column, int index)
-        {
-            return string.Format(" AND (@p{0} IS NULL OR {1} LIKE @p{0})", index, column);
-        }
-
-        /// <summary>
-        /// The value of a text filter: null (no filter) when empty, else "%text%".
-        /// </summary>
-        protected static string Like(string text)
-        {
-            return string.IsNullOrEmpty(text) ? null : "%" + text + "%";
-        }
-
-        /// <summary>
-        /// Runs a query whose values are bound as @p0, @p1, ... on a connection of its own.
-        /// </summary>
-        protected DataSet Query(string sql, params object[] values)
-        {
-            IDbConnection con = db.GetConnection();
-            try
-            {
-                return Query(sql, con, null, values);
-            }
-            finally
-            {
-                con.Close();
-            }
-        }
-
-        protected DataSet Query(string sql, IDbConnection con, IDbTransaction ts, params object[] values)
-        {
-            IDbDataAdapter adapter = db.CreateDataAdapter();
-            adapter.SelectCommand = Command(sql, con, ts, values);
-            DataSet ds = new DataSet();
-            adapter.Fill(ds);
-            return ds;
-        }
-
-        protected void Execute(string sql, IDbConnection con, IDbTransaction ts, params object[] values)
-        {
-            Command(sql, con, ts, values).ExecuteNonQuery();
-        }
-
-        private static IDbCommand Command(string sql, IDbConnection con, IDbTransaction ts, object[] values)
-        {
-            IDbCommand cmd = con.CreateCommand();
-            cmd.CommandText = sql;
-            cmd.Transaction = ts;
-            for (int i = 0; i < values.Length; i++)
-            {
-                IDbDataParameter p = cmd.CreateParameter();
-                p.ParameterName = "@p" + i;
-                object v = values[i];
-                p.Value = v == null || (v is DateTime && (DateTime)v == DateTime.MinValue) ? DBNull.Value : v;
-                cmd.Parameters.Add(p);
-            }
-            return cmd;
         }
     }
 }

@@ -1,28 +1,45 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using GALRIVAN.Fensatro.Entities;
 using GALRIVAN.Interface;
 
 namespace GALRIVAN.Fensatro.DAO
 {
-    public class GeneralDAO
+    public class GeneralDAO : BaseDAO
     {
-        private IDatabase db;
-
-        public GeneralDAO(IDatabase db)
+        public GeneralDAO(IDatabase db) : base(db)
         {
-            this.db = db;
         }
 
+        /// <summary>
+        /// True when value is not among lsValues and no row of the table but the one whose idField
+        /// is id has fieldName compared by op ("=" when empty) to value.
+        /// </summary>
         public bool CheckUnique(string value, string fieldName, string tableName, string idField, Guid id, List<string> lsValues, string op)
         {
-            throw new NotImplementedException();
+            if (lsValues != null && lsValues.Contains(value))
+                return false;
+            string sql = string.Format("SELECT COUNT(*) FROM \"{0}\" WHERE \"{1}\" {2} @p0 AND \"{3}\" <> @p1",
+                tableName, fieldName, string.IsNullOrEmpty(op) ? "=" : op, idField);
+            return Convert.ToInt32(Query(sql, value, id).Tables[0].Rows[0][0]) == 0;
         }
 
+        /// <summary>
+        /// Runs the data source's SQL with its parameters bound by name and value.
+        /// </summary>
         public DataSet ExecuteDataSet(PrintDataSource dataSource)
         {
-            throw new NotImplementedException();
+            IDbConnection con = db.GetConnection();
+            try
+            {
+                return Fill(Command(dataSource.SQL, con, null, dataSource.Parameters.Select(p => new KeyValuePair<string, object>(p.ParameterName, p.Value))));
+            }
+            finally
+            {
+                con.Close();
+            }
         }
     }
 }

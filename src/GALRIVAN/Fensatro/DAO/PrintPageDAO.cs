@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using GALRIVAN.Fensatro.Entities;
 using GALRIVAN.Interface;
 
@@ -11,9 +12,15 @@ namespace GALRIVAN.Fensatro.DAO
         {
         }
 
+        /// <summary>
+        /// The pages' rows without reading the image; ImagePath is an empty byte[] column.
+        /// </summary>
         public DataSet SelectDynamicNoImage(string where, string order)
         {
-            throw new NotImplementedException();
+            string columns = string.Join(", ", new[] { Key }.Concat(Columns.Select(p => p.Name)).Where(c => c != "ImagePath").Select(c => "\"" + c + "\""));
+            DataSet ds = Query(SelectSql(where, order, columns));
+            ds.Tables[0].Columns.Add("ImagePath", typeof(byte[]));
+            return ds;
         }
     }
 }

@@ -4,13 +4,10 @@ using GALRIVAN.Interface;
 
 namespace GALRIVAN.Fensatro.DAO
 {
-    public class ReportDAO
+    public class ReportDAO : BaseDAO
     {
-        private IDatabase db;
-
-        public ReportDAO(IDatabase db)
+        public ReportDAO(IDatabase db) : base(db)
         {
-            this.db = db;
         }
 
         public DataSet BaoCaoTongHop(DateTime from, DateTime to)

@@ -6,5 +6,9 @@ namespace GALRIVAN.Fensatro.Entities
     public class PrintParameter : Entity
     {
         public Guid IDPrintDataSource { get; set; }
+
+        public string ParameterName { get; set; }
+
+        public string Value { get; set; }
     }
 }

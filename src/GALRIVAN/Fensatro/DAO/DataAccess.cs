@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using GALRIVAN.Interface;
+
+namespace GALRIVAN.Fensatro.DAO
+{
+    /// <summary>
+    /// Runs SQL with its values bound as parameters, for every DAO.
+    /// </summary>
+    public abstract class BaseDAO
+    {
+        protected IDatabase db;
+
+        protected BaseDAO(IDatabase db)
+        {
+            this.db = db;
+        }
+
+        /// <summary>
+        /// " AND (@pN IS NULL OR column LIKE @pN)": the text filter bound as @pN by Like, where null
+        /// filters nothing.
+        /// </summary>
+        protected static string Contains(string column, int index)
+        {
+            return string.Format(" AND (@p{0} IS NULL OR {1} LIKE @p{0})", index, column);
+        }
+
+        /// <summary>
+        /// The value of a text filter: null (no filter) when empty, else "%text%".
+        /// </summary>
+        protected static string Like(string text)
+        {
+            return string.IsNullOrEmpty(text) ? null : "%" + text + "%";
+        }
+
+        /// <summary>
+        /// Runs a query whose values are bound as @p0, @p1, ... on a connection of its own.
+        /// </summary>
+        protected DataSet Query(string sql, params object[] values)
+        {
+            IDbConnection con = db.GetConnection();
+            try
+            {
+                return Query(sql, con, null, values);
+            }
+            finally
+            {
+                con.Close();
+            }
+        }
+
+        protected DataSet Query(string sql, IDbConnection con, IDbTransaction ts, params object[] values)
+        {
+            return Fill(Command(sql, con, ts, values));
+        }
+
+        protected DataSet Fill(IDbCommand cmd)
+        {
+            IDbDataAdapter adapter = db.CreateDataAdapter();
+            adapter.SelectCommand = cmd;
+            DataSet ds = new DataSet();
+            adapter.Fill(ds);
+            return ds;
+        }
+
+        protected void Execute(string sql, IDbConnection con, IDbTransaction ts, params object[] values)
+        {
+            Command(sql, con, ts, values).ExecuteNonQuery();
+        }
+
+        private static IDbCommand Command(string sql, IDbConnection con, IDbTransaction ts, object[] values)
+        {
+            return Command(sql, con, ts, values.Select((v, i) => new KeyValuePair<string, object>("@p" + i, v)));
+        }
+
+        /// <summary>
+        /// A command with its values bound by name; null and DateTime.MinValue are bound as DBNull.
+        /// </summary>
+        protected static IDbCommand Command(string sql, IDbConnection con, IDbTransaction ts, IEnumerable<KeyValuePair<string, object>> values)
+        {
+            IDbCommand cmd = con.CreateCommand();
+            cmd.CommandText = sql;
+            cmd.Transaction = ts;
+            foreach (KeyValuePair<string, object> v in values)
+            {
+                IDbDataParameter p = cmd.CreateParameter();
+                p.ParameterName = v.Key;
+                p.Value = v.Value == null || (v.Value is DateTime && (DateTime)v.Value == DateTime.MinValue) ? DBNull.Value : v.Value;
+                cmd.Parameters.Add(p);
+            }
+            return cmd;
+        }
+    }
+}
