@@ -71,7 +71,8 @@ CREATE TABLE "HinhThucDV" (
 
 CREATE TABLE "HopDong" (
     "IDHopDong" CHAR(36) NOT NULL PRIMARY KEY,
-    "IDLoaiDV" CHAR(36)
+    "IDLoaiDV" CHAR(36),
+    "IDKhachHang" CHAR(36)
 );
 
 CREATE TABLE "ISP" (
@@ -80,7 +81,17 @@ CREATE TABLE "ISP" (
 );
 
 CREATE TABLE "KhachHang" (
-    "IDKhachHang" CHAR(36) NOT NULL PRIMARY KEY
+    "IDKhachHang" CHAR(36) NOT NULL PRIMARY KEY,
+    "MaKH" VARCHAR(255),
+    "TenKH" VARCHAR(255),
+    "TenGDQuocTe" VARCHAR(255),
+    "DiaChi" VARCHAR(255),
+    "IDLoaiKH" CHAR(36),
+    "IDTinh" CHAR(36),
+    "IDPhanLoaiKH1" CHAR(36),
+    "IDPhanLoaiKH2" CHAR(36),
+    "SoLuongNhanVien" INT,
+    "DoanhThuNam" DOUBLE
 );
 
 CREATE TABLE "KhieuNai" (
@@ -177,7 +188,8 @@ CREATE TABLE "MucDich" (
 
 CREATE TABLE "NguoiLienHe" (
     "IDNguoiLienHe" CHAR(36) NOT NULL PRIMARY KEY,
-    "IDKhachHang" CHAR(36)
+    "IDKhachHang" CHAR(36),
+    "TenNguoiLienHe" VARCHAR(255)
 );
 
 CREATE TABLE "NhaSXEPIRB" (
@@ -209,7 +221,8 @@ CREATE TABLE "PLIMN" (
 CREATE TABLE "PLIMNDichVu" (
     "IDPLIMNDichVu" CHAR(36) NOT NULL PRIMARY KEY,
     "IDPLIMN" CHAR(36),
-    "MoTa" TEXT
+    "MoTa" TEXT,
+    "IMN" VARCHAR(255)
 );
 
 CREATE TABLE "PLInmarsat" (
@@ -242,7 +255,9 @@ CREATE TABLE "PLKyThuatThietBi" (
 CREATE TABLE "PLMMSI" (
     "IDPLMMSI" CHAR(36) NOT NULL PRIMARY KEY,
     "IDHopDong" CHAR(36),
-    "MoTa" TEXT
+    "MoTa" TEXT,
+    "TenTau" VARCHAR(255),
+    "MMSI" VARCHAR(255)
 );
 
 CREATE TABLE "PLVT02" (

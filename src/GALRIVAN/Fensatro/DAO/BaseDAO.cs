@@ -88,7 +88,17 @@ namespace GALRIVAN.Fensatro.DAO
             return sql;
         }
 
-        private static string Where(string where)
+        /// <summary>
+        /// The row security of the rows of alias (a row of this table): LEFT JOIN RecordSecurity rs.
+        /// </summary>
+        protected static string SecurityJoin(string alias)
+        {
+            return string.Format(" LEFT JOIN \"RecordSecurity\" rs ON rs.\"RSIDRow\" = {0}.\"{1}\" AND rs.\"RSTable\" = '{2}'", alias, Key, Table);
+        }
+
+        protected const string SecurityColumns = ", rs.\"RSIDGroupUser\", rs.\"RSSecurityLevel\"";
+
+        protected static string Where(string where)
         {
             return string.IsNullOrEmpty(where) ? "" : " WHERE " + where;
         }

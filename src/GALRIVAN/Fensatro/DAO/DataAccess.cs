@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using GALRIVAN.Interface;
 
@@ -25,6 +26,30 @@ namespace GALRIVAN.Fensatro.DAO
         protected static string Contains(string column, int index)
         {
             return string.Format(" AND (@p{0} IS NULL OR {1} LIKE @p{0})", index, column);
+        }
+
+        /// <summary>
+        /// " AND column >= @pF AND column <= @pT", where a bound of 0 is open.
+        /// </summary>
+        protected static string Range(string column, int from, int to)
+        {
+            return string.Format(" AND (@p{0} = 0 OR {2} >= @p{0}) AND (@p{1} = 0 OR {2} <= @p{1})", from, to, column);
+        }
+
+        /// <summary>
+        /// Keeps the rows whose date column falls on the day bound as @pN by Day; null filters nothing.
+        /// </summary>
+        protected static string OnDay(string column, int index)
+        {
+            return string.Format(" AND (@p{0} IS NULL OR CAST({1} AS DATE) = @p{0})", index, column);
+        }
+
+        /// <summary>
+        /// The value of a date filter given as a string: null (no filter) when empty, else its day.
+        /// </summary>
+        protected static object Day(string text)
+        {
+            return string.IsNullOrEmpty(text) ? null : (object)DateTime.Parse(text, CultureInfo.InvariantCulture).Date;
         }
 
         /// <summary>

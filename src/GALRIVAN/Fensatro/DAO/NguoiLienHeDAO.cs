@@ -11,9 +11,12 @@ namespace GALRIVAN.Fensatro.DAO
         {
         }
 
+        /// <summary>
+        /// The customer's contacts.
+        /// </summary>
         public DataSet SelectCondition(Guid idKhachHang)
         {
-            throw new NotImplementedException();
+            return Query("SELECT * FROM \"NguoiLienHe\" WHERE \"IDKhachHang\" = @p0 ORDER BY \"TenNguoiLienHe\"", idKhachHang);
         }
     }
 }

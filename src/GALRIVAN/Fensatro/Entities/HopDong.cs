@@ -6,5 +6,7 @@ namespace GALRIVAN.Fensatro.Entities
     public class HopDong : Entity
     {
         public Guid IDLoaiDV { get; set; }
+
+        public Guid IDKhachHang { get; set; }
     }
 }

@@ -6,5 +6,7 @@ namespace GALRIVAN.Fensatro.Entities
     public class NguoiLienHe : Entity
     {
         public Guid IDKhachHang { get; set; }
+
+        public string TenNguoiLienHe { get; set; }
     }
 }

@@ -8,5 +8,7 @@ namespace GALRIVAN.Fensatro.Entities
         public Guid IDPLIMN { get; set; }
 
         public string MoTa { get; set; }
+
+        public string IMN { get; set; }
     }
 }

@@ -8,5 +8,9 @@ namespace GALRIVAN.Fensatro.Entities
         public Guid IDHopDong { get; set; }
 
         public string MoTa { get; set; }
+
+        public string TenTau { get; set; }
+
+        public string MMSI { get; set; }
     }
 }
