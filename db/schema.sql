@@ -72,7 +72,9 @@ CREATE TABLE "HinhThucDV" (
 CREATE TABLE "HopDong" (
     "IDHopDong" CHAR(36) NOT NULL PRIMARY KEY,
     "IDLoaiDV" CHAR(36),
-    "IDKhachHang" CHAR(36)
+    "IDKhachHang" CHAR(36),
+    "SoHD" VARCHAR(255),
+    "NgayKy" DATETIME
 );
 
 CREATE TABLE "ISP" (
@@ -210,12 +212,14 @@ CREATE TABLE "PLCPlusAccount" (
 
 CREATE TABLE "PLCplus" (
     "IDPLCplus" CHAR(36) NOT NULL PRIMARY KEY,
-    "IDHopDong" CHAR(36)
+    "IDHopDong" CHAR(36),
+    "SoPL" VARCHAR(255)
 );
 
 CREATE TABLE "PLIMN" (
     "IDPLIMN" CHAR(36) NOT NULL PRIMARY KEY,
-    "IDHopDong" CHAR(36)
+    "IDHopDong" CHAR(36),
+    "SoPL" VARCHAR(255)
 );
 
 CREATE TABLE "PLIMNDichVu" (
@@ -227,7 +231,8 @@ CREATE TABLE "PLIMNDichVu" (
 
 CREATE TABLE "PLInmarsat" (
     "IDPLInmarsat" CHAR(36) NOT NULL PRIMARY KEY,
-    "IDHopDong" CHAR(36)
+    "IDHopDong" CHAR(36),
+    "SoPL" VARCHAR(255)
 );
 
 CREATE TABLE "PLInmarsatIMN" (
@@ -238,7 +243,8 @@ CREATE TABLE "PLInmarsatIMN" (
 
 CREATE TABLE "PLKhac" (
     "IDPLKhac" CHAR(36) NOT NULL PRIMARY KEY,
-    "IDHopdong" CHAR(36)
+    "IDHopdong" CHAR(36),
+    "SoPL" VARCHAR(255)
 );
 
 CREATE TABLE "PLKyThuat" (
@@ -256,6 +262,7 @@ CREATE TABLE "PLMMSI" (
     "IDPLMMSI" CHAR(36) NOT NULL PRIMARY KEY,
     "IDHopDong" CHAR(36),
     "MoTa" TEXT,
+    "SoPL" VARCHAR(255),
     "TenTau" VARCHAR(255),
     "MMSI" VARCHAR(255)
 );
@@ -263,12 +270,14 @@ CREATE TABLE "PLMMSI" (
 CREATE TABLE "PLVT02" (
     "IDPLVT02" CHAR(36) NOT NULL PRIMARY KEY,
     "IDHopDong" CHAR(36),
-    "MoTa" TEXT
+    "MoTa" TEXT,
+    "SoPL" VARCHAR(255)
 );
 
 CREATE TABLE "PLVTDHangHai" (
     "IDPLVTDHangHai" CHAR(36) NOT NULL PRIMARY KEY,
-    "IDHopDong" CHAR(36)
+    "IDHopDong" CHAR(36),
+    "SoPL" VARCHAR(255)
 );
 
 CREATE TABLE "PLVTDHangHaiThueBao" (

@@ -176,10 +176,10 @@ namespace WebService
                     {
                         Guid id1 = (Guid)pl.Tables[0].Rows[0]["IDPLKyThuat"];
                         temp.Delete(id1, conn, tran);
-
-                        PLKyThuatThietBiDAO temp1 = new PLKyThuatThietBiDAO(database);
-                        temp1.DeleteDynamic(string.Format("IDHopDong='{0}'", id1), conn, tran);
                     }
+                    // The devices hold the contract's id (PLKyThuat_Save).
+                    PLKyThuatThietBiDAO temp1 = new PLKyThuatThietBiDAO(database);
+                    temp1.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
                 }
                 else if (l.TablePhuLuc == "PLKhac")
                 {
@@ -343,6 +343,8 @@ namespace WebService
                     foreach (var vdth in pl)
                     {
                         PLVTDHangHai vt = GALRIVAN.Fensatro.Mapping.MappingLocalEntityDataRow.ToEntityPLVTDHangHai(vdth);
+                        DataView dv = plvtThueBao.DefaultView;
+                        dv.RowFilter = string.Format("IDPLVTDHangHai='{0}'", vt.Id);
                         vt.ThueBao = plvtThueBao;
                         if (vt != null && vt.MoTa != "")
                             spl += vt.MoTa + ", ";
@@ -397,7 +399,7 @@ namespace WebService
             dt.TableName = "PageInfoDataTable";
             dt.Columns.Add("NumberOfPages", typeof(int));
             DataRow dr = dt.NewRow();
-            dr[0] = (int)(records * 1.0 / pageSize);
+            dr[0] = (int)Math.Ceiling(records * 1.0 / pageSize);
             dt.Rows.Add(dr);
             ds.Tables.Add(dt);
         }

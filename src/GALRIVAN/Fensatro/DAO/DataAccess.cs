@@ -53,6 +53,14 @@ namespace GALRIVAN.Fensatro.DAO
         }
 
         /// <summary>
+        /// " AND (dynamic)" when the caller's condition is given, else "".
+        /// </summary>
+        protected static string And(string dynamic)
+        {
+            return string.IsNullOrEmpty(dynamic) ? "" : " AND (" + dynamic + ")";
+        }
+
+        /// <summary>
         /// The value of a text filter: null (no filter) when empty, else "%text%".
         /// </summary>
         protected static string Like(string text)

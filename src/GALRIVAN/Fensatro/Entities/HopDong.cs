@@ -8,5 +8,9 @@ namespace GALRIVAN.Fensatro.Entities
         public Guid IDLoaiDV { get; set; }
 
         public Guid IDKhachHang { get; set; }
+
+        public string SoHD { get; set; }
+
+        public DateTime NgayKy { get; set; }
     }
 }

@@ -6,5 +6,7 @@ namespace GALRIVAN.Fensatro.Entities
     public class PLIMN : Entity
     {
         public Guid IDHopDong { get; set; }
+
+        public string SoPL { get; set; }
     }
 }

@@ -9,6 +9,8 @@ namespace GALRIVAN.Fensatro.Entities
     {
         public Guid IDHopDong { get; set; }
 
+        public string SoPL { get; set; }
+
         public DataTable IMNs { get; set; }
 
         public List<Guid> DeletedIMNs { get; set; }

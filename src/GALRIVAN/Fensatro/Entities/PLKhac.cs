@@ -6,5 +6,7 @@ namespace GALRIVAN.Fensatro.Entities
     public class PLKhac : Entity
     {
         public Guid IDHopdong { get; set; }
+
+        public string SoPL { get; set; }
     }
 }

@@ -9,6 +9,8 @@ namespace GALRIVAN.Fensatro.Entities
 
         public string MoTa { get; set; }
 
+        public string SoPL { get; set; }
+
         public string TenTau { get; set; }
 
         public string MMSI { get; set; }

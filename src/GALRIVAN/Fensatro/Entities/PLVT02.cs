@@ -8,5 +8,7 @@ namespace GALRIVAN.Fensatro.Entities
         public Guid IDHopDong { get; set; }
 
         public string MoTa { get; set; }
+
+        public string SoPL { get; set; }
     }
 }
