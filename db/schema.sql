@@ -46,7 +46,9 @@ CREATE TABLE "DonHang" (
 
 CREATE TABLE "EPIRB" (
     "IDEPIRB" CHAR(36) NOT NULL PRIMARY KEY,
-    "IDPLMMSI" CHAR(36)
+    "IDPLMMSI" CHAR(36),
+    "IDLoaiEPIRB" CHAR(36),
+    "IDNhaSXEPIRB" CHAR(36)
 );
 
 CREATE TABLE "Email" (
@@ -74,7 +76,9 @@ CREATE TABLE "HopDong" (
     "IDLoaiDV" CHAR(36),
     "IDKhachHang" CHAR(36),
     "SoHD" VARCHAR(255),
-    "NgayKy" DATETIME
+    "NgayKy" DATETIME,
+    "NgayThanhLy" DATETIME,
+    "TenDonViKy" VARCHAR(255)
 );
 
 CREATE TABLE "ISP" (
@@ -143,7 +147,8 @@ CREATE TABLE "LoaiLienHe" (
 
 CREATE TABLE "LoaiPL" (
     "IDLoaiPL" CHAR(36) NOT NULL PRIMARY KEY,
-    "TenLoaiPL" VARCHAR(255)
+    "TenLoaiPL" VARCHAR(255),
+    "IDLoaiDV" CHAR(36)
 );
 
 CREATE TABLE "LoaiPhuongTien" (
@@ -219,7 +224,15 @@ CREATE TABLE "PLCplus" (
 CREATE TABLE "PLIMN" (
     "IDPLIMN" CHAR(36) NOT NULL PRIMARY KEY,
     "IDHopDong" CHAR(36),
-    "SoPL" VARCHAR(255)
+    "SoPL" VARCHAR(255),
+    "IDLoaiPhuongTien" CHAR(36),
+    "GMDSS" VARCHAR(255),
+    "IDISP" CHAR(36),
+    "IDChungLoaiThietBi" CHAR(36),
+    "IDLoaiThietBi" CHAR(36),
+    "NgayCapSo" DATETIME,
+    "NgayHoaMang" DATETIME,
+    "NgayHuyHoaMang" DATETIME
 );
 
 CREATE TABLE "PLIMNDichVu" (
@@ -244,7 +257,8 @@ CREATE TABLE "PLInmarsatIMN" (
 CREATE TABLE "PLKhac" (
     "IDPLKhac" CHAR(36) NOT NULL PRIMARY KEY,
     "IDHopdong" CHAR(36),
-    "SoPL" VARCHAR(255)
+    "SoPL" VARCHAR(255),
+    "GuiHoaDon" VARCHAR(255)
 );
 
 CREATE TABLE "PLKyThuat" (
@@ -255,7 +269,9 @@ CREATE TABLE "PLKyThuat" (
 CREATE TABLE "PLKyThuatThietBi" (
     "IDPLKyThuatThietBi" CHAR(36) NOT NULL PRIMARY KEY,
     "IDHopDong" CHAR(36),
-    "IDThietBi" CHAR(36)
+    "IDThietBi" CHAR(36),
+    "NgayHetHan" DATETIME,
+    "GuiHoaDon" VARCHAR(255)
 );
 
 CREATE TABLE "PLMMSI" (
@@ -264,7 +280,14 @@ CREATE TABLE "PLMMSI" (
     "MoTa" TEXT,
     "SoPL" VARCHAR(255),
     "TenTau" VARCHAR(255),
-    "MMSI" VARCHAR(255)
+    "MMSI" VARCHAR(255),
+    "NgayCapMa" DATETIME,
+    "IDLoaiPhuongTien" CHAR(36),
+    "IDMucDich" CHAR(36),
+    "TongDungTich" DOUBLE,
+    "IDCoQuanDangKiem" CHAR(36),
+    "IDCoQuanDangKy" CHAR(36),
+    "PhuongTienCuuSinh" VARCHAR(255)
 );
 
 CREATE TABLE "PLVT02" (
@@ -388,7 +411,9 @@ CREATE TABLE "SyncDetail" (
 );
 
 CREATE TABLE "TienDichVu" (
-    "IDTienDichVu" CHAR(36) NOT NULL PRIMARY KEY
+    "IDTienDichVu" CHAR(36) NOT NULL PRIMARY KEY,
+    "IDLoaiDV" CHAR(36),
+    "IDTienTe" CHAR(36)
 );
 
 CREATE TABLE "TienTe" (

@@ -11,9 +11,13 @@ namespace GALRIVAN.Fensatro.DAO
         {
         }
 
+        /// <summary>
+        /// The MMSI annex's EPIRBs with their LoaiEPIRB and NhaSXEPIRB names.
+        /// </summary>
         public DataSet SelectCondition(Guid idPLMMSI)
         {
-            throw new NotImplementedException();
+            return Query("SELECT e.*, l.\"TenLoaiEPIRB\", n.\"TenNhaSXEPIRB\" FROM \"EPIRB\" e LEFT JOIN \"LoaiEPIRB\" l ON l.\"IDLoaiEPIRB\" = e.\"IDLoaiEPIRB\""
+                + " LEFT JOIN \"NhaSXEPIRB\" n ON n.\"IDNhaSXEPIRB\" = e.\"IDNhaSXEPIRB\" WHERE e.\"IDPLMMSI\" = @p0", idPLMMSI);
         }
     }
 }

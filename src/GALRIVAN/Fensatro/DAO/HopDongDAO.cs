@@ -62,39 +62,95 @@ namespace GALRIVAN.Fensatro.DAO
             return ds;
         }
 
+        /// <summary>
+        /// The annex rows of "from" (alias p, with its contract's id at contractKey) joined to their
+        /// contract, customer and service type, filtered by "filters" and the caller's dynamic.
+        /// </summary>
+        private DataSet Statistic(string columns, string from, string contractKey, string filters, string dynamic, params object[] values)
+        {
+            return Query("SELECT p.*" + columns + ", h.\"IDHopDong\", h.\"SoHD\", h.\"NgayKy\", h.\"NgayThanhLy\", h.\"TenDonViKy\", k.\"MaKH\", k.\"TenKH\", d.\"TenLoaiDV\", d.\"TablePhuLuc\""
+                + " FROM " + from + " JOIN \"HopDong\" h ON h.\"IDHopDong\" = " + contractKey
+                + " LEFT JOIN \"KhachHang\" k ON k.\"IDKhachHang\" = h.\"IDKhachHang\" LEFT JOIN \"LoaiDV\" d ON d.\"IDLoaiDV\" = h.\"IDLoaiDV\""
+                + " WHERE 1=1" + filters + And(dynamic) + " ORDER BY h.\"NgayKy\" DESC, h.\"SoHD\"", values);
+        }
+
+        private DataSet ContractStatistic(string from, string contractKey, string tenDonViKy, string ngayKy, string ngayThanhLy, string dynamic)
+        {
+            return Statistic("", from, contractKey, Contains("h.\"TenDonViKy\"", 0) + OnDay("h.\"NgayKy\"", 1) + OnDay("h.\"NgayThanhLy\"", 2), dynamic,
+                Like(tenDonViKy), Day(ngayKy), Day(ngayThanhLy));
+        }
+
+        /// <summary>
+        /// MMSI annexes by the day the code was issued, craft type, purpose, total capacity range and
+        /// the two agencies' names.
+        /// </summary>
         public DataSet SelectPLMMSIThongKe(string ngayCapMa, string tenLoaiPhuongTien, string tenMucDich, double tongDungTichTu, double tongDungTichDen, string tenCoQuanDangKiem, string tenCoQuanDangKy, string dynamic)
         {
-            throw new NotImplementedException();
+            return Statistic(", lpt.\"TenLoaiPhuongTien\", md.\"TenMucDich\", c1.\"TenCoQuan\" AS \"TenCoQuanDangKiem\", c2.\"TenCoQuan\" AS \"TenCoQuanDangKy\"",
+                "\"PLMMSI\" p LEFT JOIN \"LoaiPhuongTien\" lpt ON lpt.\"IDLoaiPhuongTien\" = p.\"IDLoaiPhuongTien\" LEFT JOIN \"MucDich\" md ON md.\"IDMucDich\" = p.\"IDMucDich\""
+                + " LEFT JOIN \"CoQuan\" c1 ON c1.\"IDCoQuan\" = p.\"IDCoQuanDangKiem\" LEFT JOIN \"CoQuan\" c2 ON c2.\"IDCoQuan\" = p.\"IDCoQuanDangKy\"", "p.\"IDHopDong\"",
+                OnDay("p.\"NgayCapMa\"", 0) + Contains("lpt.\"TenLoaiPhuongTien\"", 1) + Contains("md.\"TenMucDich\"", 2) + Range("p.\"TongDungTich\"", 3, 4)
+                + Contains("c1.\"TenCoQuan\"", 5) + Contains("c2.\"TenCoQuan\"", 6), dynamic,
+                Day(ngayCapMa), Like(tenLoaiPhuongTien), Like(tenMucDich), tongDungTichTu, tongDungTichDen, Like(tenCoQuanDangKiem), Like(tenCoQuanDangKy));
         }
 
+        /// <summary>
+        /// IMN annexes by craft type, GMDSS, ISP, device kind and type names and their three days.
+        /// </summary>
         public DataSet SelectPLIMNThongKe(string tenLoaiPhuongTien, string GMDSS, string tenISP, string tenChungLoaiThietBi, string tenLoaiThietBi, string ngayCapSo, string ngayHoaMang, string ngayHuyHoaMang, string dynamic)
         {
-            throw new NotImplementedException();
+            return Statistic(", lpt.\"TenLoaiPhuongTien\", i.\"TenISP\", c.\"TenChungLoaiThietBi\", t.\"TenLoaiThietBi\"",
+                "\"PLIMN\" p LEFT JOIN \"LoaiPhuongTien\" lpt ON lpt.\"IDLoaiPhuongTien\" = p.\"IDLoaiPhuongTien\" LEFT JOIN \"ISP\" i ON i.\"IDISP\" = p.\"IDISP\""
+                + " LEFT JOIN \"ChungLoaiThietBi\" c ON c.\"IDChungLoaiThietBi\" = p.\"IDChungLoaiThietBi\" LEFT JOIN \"LoaiThietBi\" t ON t.\"IDLoaiThietBi\" = p.\"IDLoaiThietBi\"", "p.\"IDHopDong\"",
+                Contains("lpt.\"TenLoaiPhuongTien\"", 0) + Contains("p.\"GMDSS\"", 1) + Contains("i.\"TenISP\"", 2) + Contains("c.\"TenChungLoaiThietBi\"", 3)
+                + Contains("t.\"TenLoaiThietBi\"", 4) + OnDay("p.\"NgayCapSo\"", 5) + OnDay("p.\"NgayHoaMang\"", 6) + OnDay("p.\"NgayHuyHoaMang\"", 7), dynamic,
+                Like(tenLoaiPhuongTien), Like(GMDSS), Like(tenISP), Like(tenChungLoaiThietBi), Like(tenLoaiThietBi), Day(ngayCapSo), Day(ngayHoaMang), Day(ngayHuyHoaMang));
         }
 
+        /// <summary>
+        /// VT02 annexes, without their stored MoTa: the caller fills its own.
+        /// </summary>
         public DataSet SelectPLVT02ThongKe(string tenDonViKy, string ngayKy, string ngayThanhLy, string dynamic)
         {
-            throw new NotImplementedException();
+            DataSet ds = ContractStatistic("\"PLVT02\" p", "p.\"IDHopDong\"", tenDonViKy, ngayKy, ngayThanhLy, dynamic);
+            ds.Tables[0].Columns.Remove("MoTa");
+            return ds;
         }
 
+        /// <summary>
+        /// Technical annex devices, also by their expiry day and GuiHoaDon.
+        /// </summary>
         public DataSet SelectPLKyThuatThietBiThongKe(string tenDonViKy, string ngayKy, string ngayHetHan, string ngayThanhLy, string guiHoaDon, string dynamic)
         {
-            throw new NotImplementedException();
+            return Statistic("", "\"PLKyThuatThietBi\" p", "p.\"IDHopDong\"", Contains("h.\"TenDonViKy\"", 0) + OnDay("h.\"NgayKy\"", 1) + OnDay("p.\"NgayHetHan\"", 2)
+                + OnDay("h.\"NgayThanhLy\"", 3) + Contains("p.\"GuiHoaDon\"", 4), dynamic,
+                Like(tenDonViKy), Day(ngayKy), Day(ngayHetHan), Day(ngayThanhLy), Like(guiHoaDon));
         }
 
+        /// <summary>
+        /// Other annexes, also by GuiHoaDon.
+        /// </summary>
         public DataSet SelectPLKhacThongKe(string tenDonViKy, string ngayKy, string ngayThanhLy, string guiHoaDon, string dynamic)
         {
-            throw new NotImplementedException();
+            return Statistic("", "\"PLKhac\" p", "p.\"IDHopDong\"", Contains("h.\"TenDonViKy\"", 0) + OnDay("h.\"NgayKy\"", 1) + OnDay("h.\"NgayThanhLy\"", 2)
+                + Contains("p.\"GuiHoaDon\"", 3), dynamic,
+                Like(tenDonViKy), Day(ngayKy), Day(ngayThanhLy), Like(guiHoaDon));
         }
 
+        /// <summary>
+        /// Maritime VTD annexes.
+        /// </summary>
         public DataSet SelectPLVTHangHaiThongKe(string tenDonViKy, string ngayKy, string ngayThanhLy, string dynamic)
         {
-            throw new NotImplementedException();
+            return ContractStatistic("\"PLVTDHangHai\" p", "p.\"IDHopDong\"", tenDonViKy, ngayKy, ngayThanhLy, dynamic);
         }
 
+        /// <summary>
+        /// C-plus accounts.
+        /// </summary>
         public DataSet SelectAccountThongKe(string tenDonViKy, string ngayKy, string ngayThanhLy, string dynamic)
         {
-            throw new NotImplementedException();
+            return ContractStatistic("\"PLCPlusAccount\" p JOIN \"PLCplus\" c ON c.\"IDPLCplus\" = p.\"IDPLCPlus\"", "c.\"IDHopDong\"", tenDonViKy, ngayKy, ngayThanhLy, dynamic);
         }
     }
 }

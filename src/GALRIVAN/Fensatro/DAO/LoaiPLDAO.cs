@@ -11,9 +11,12 @@ namespace GALRIVAN.Fensatro.DAO
         {
         }
 
+        /// <summary>
+        /// The annex types with their LoaiDV name.
+        /// </summary>
         public DataSet SelectCondition()
         {
-            throw new NotImplementedException();
+            return Query("SELECT p.*, d.\"TenLoaiDV\" FROM \"LoaiPL\" p LEFT JOIN \"LoaiDV\" d ON d.\"IDLoaiDV\" = p.\"IDLoaiDV\" ORDER BY p.\"TenLoaiPL\"");
         }
     }
 }

@@ -11,9 +11,12 @@ namespace GALRIVAN.Fensatro.DAO
         {
         }
 
+        /// <summary>
+        /// The lifesaving craft named in MMSI annexes, each once.
+        /// </summary>
         public DataSet SelectPhuongTienCuuSinh()
         {
-            throw new NotImplementedException();
+            return Query("SELECT DISTINCT \"PhuongTienCuuSinh\" FROM \"PLMMSI\" WHERE \"PhuongTienCuuSinh\" <> '' ORDER BY \"PhuongTienCuuSinh\"");
         }
     }
 }

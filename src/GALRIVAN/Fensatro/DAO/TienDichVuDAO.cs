@@ -11,9 +11,13 @@ namespace GALRIVAN.Fensatro.DAO
         {
         }
 
+        /// <summary>
+        /// The service fees with their LoaiDV and TienTe names.
+        /// </summary>
         public DataSet SelectCondition()
         {
-            throw new NotImplementedException();
+            return Query("SELECT t.*, d.\"TenLoaiDV\", tt.\"TenTienTe\" FROM \"TienDichVu\" t LEFT JOIN \"LoaiDV\" d ON d.\"IDLoaiDV\" = t.\"IDLoaiDV\""
+                + " LEFT JOIN \"TienTe\" tt ON tt.\"IDTienTe\" = t.\"IDTienTe\" ORDER BY d.\"TenLoaiDV\"");
         }
     }
 }

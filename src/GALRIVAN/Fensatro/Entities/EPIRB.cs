@@ -6,5 +6,9 @@ namespace GALRIVAN.Fensatro.Entities
     public class EPIRB : Entity
     {
         public Guid IDPLMMSI { get; set; }
+
+        public Guid IDLoaiEPIRB { get; set; }
+
+        public Guid IDNhaSXEPIRB { get; set; }
     }
 }

@@ -12,5 +12,9 @@ namespace GALRIVAN.Fensatro.Entities
         public string SoHD { get; set; }
 
         public DateTime NgayKy { get; set; }
+
+        public DateTime NgayThanhLy { get; set; }
+
+        public string TenDonViKy { get; set; }
     }
 }

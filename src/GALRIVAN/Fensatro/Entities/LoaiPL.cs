@@ -6,5 +6,7 @@ namespace GALRIVAN.Fensatro.Entities
     public class LoaiPL : Entity
     {
         public string TenLoaiPL { get; set; }
+
+        public Guid IDLoaiDV { get; set; }
     }
 }

@@ -8,5 +8,7 @@ namespace GALRIVAN.Fensatro.Entities
         public Guid IDHopdong { get; set; }
 
         public string SoPL { get; set; }
+
+        public string GuiHoaDon { get; set; }
     }
 }

@@ -8,5 +8,9 @@ namespace GALRIVAN.Fensatro.Entities
         public Guid IDHopDong { get; set; }
 
         public Guid IDThietBi { get; set; }
+
+        public DateTime NgayHetHan { get; set; }
+
+        public string GuiHoaDon { get; set; }
     }
 }

@@ -14,5 +14,19 @@ namespace GALRIVAN.Fensatro.Entities
         public string TenTau { get; set; }
 
         public string MMSI { get; set; }
+
+        public DateTime NgayCapMa { get; set; }
+
+        public Guid IDLoaiPhuongTien { get; set; }
+
+        public Guid IDMucDich { get; set; }
+
+        public double TongDungTich { get; set; }
+
+        public Guid IDCoQuanDangKiem { get; set; }
+
+        public Guid IDCoQuanDangKy { get; set; }
+
+        public string PhuongTienCuuSinh { get; set; }
     }
 }

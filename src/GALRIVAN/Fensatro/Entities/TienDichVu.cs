@@ -5,5 +5,8 @@ namespace GALRIVAN.Fensatro.Entities
     [Serializable]
     public class TienDichVu : Entity
     {
+        public Guid IDLoaiDV { get; set; }
+
+        public Guid IDTienTe { get; set; }
     }
 }
