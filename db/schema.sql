@@ -33,7 +33,14 @@ CREATE TABLE "CoQuan" (
 
 CREATE TABLE "CongViec" (
     "IDCongViec" CHAR(36) NOT NULL PRIMARY KEY,
-    "IDCongViecMe" CHAR(36)
+    "IDCongViecMe" CHAR(36),
+    "IDKhachHang" CHAR(36),
+    "IDLoaiDV" CHAR(36),
+    "IDTinhTrangCV" CHAR(36),
+    "MucUuTien" VARCHAR(255),
+    "IDNguoiThucHien" CHAR(36),
+    "IDNguoiLap" CHAR(36),
+    "NgayLap" DATETIME
 );
 
 CREATE TABLE "DataGridColumnSize" (
@@ -41,7 +48,12 @@ CREATE TABLE "DataGridColumnSize" (
 );
 
 CREATE TABLE "DonHang" (
-    "IDDonHang" CHAR(36) NOT NULL PRIMARY KEY
+    "IDDonHang" CHAR(36) NOT NULL PRIMARY KEY,
+    "SoDonHang" VARCHAR(255),
+    "IDKhachHang" CHAR(36),
+    "IDLoaiDV" CHAR(36),
+    "IDNguoiXuLy" CHAR(36),
+    "NgayTiepNhan" DATETIME
 );
 
 CREATE TABLE "EPIRB" (
@@ -101,7 +113,12 @@ CREATE TABLE "KhachHang" (
 );
 
 CREATE TABLE "KhieuNai" (
-    "IDKhieuNai" CHAR(36) NOT NULL PRIMARY KEY
+    "IDKhieuNai" CHAR(36) NOT NULL PRIMARY KEY,
+    "IDKhachHang" CHAR(36),
+    "IDLoaiDV" CHAR(36),
+    "IDTinhTrangKhieuNai" CHAR(36),
+    "IDNguoiTiepNhan" CHAR(36),
+    "NgayTiepNhan" DATETIME
 );
 
 CREATE TABLE "LoaiCV" (

@@ -11,14 +11,23 @@ namespace GALRIVAN.Fensatro.DAO
         {
         }
 
+        private const string Orders = "SELECT x.*, k.\"MaKH\", k.\"TenKH\", l.\"TenLoaiKH\", d.\"TenLoaiDV\", u.\"Name\" AS \"TenNguoiXuLy\"" + SecurityColumns
+            + " FROM \"DonHang\" x LEFT JOIN \"KhachHang\" k ON k.\"IDKhachHang\" = x.\"IDKhachHang\" LEFT JOIN \"LoaiKH\" l ON l.\"IDLoaiKH\" = k.\"IDLoaiKH\" LEFT JOIN \"LoaiDV\" d ON d.\"IDLoaiDV\" = x.\"IDLoaiDV\" LEFT JOIN \"User\" u ON u.\"IDUser\" = x.\"IDNguoiXuLy\"";
+
+        /// <summary>
+        /// Orders with their customer, LoaiKH, LoaiDV and handler names; ngay is the day received.
+        /// </summary>
         public DataSet SelectCondition(string tenLoaiKH, string maKH, string tenKH, string tenLoaiDV, string tenNguoiXuLy, string ngay, string dynamic)
         {
-            throw new NotImplementedException();
+            return Query(Orders + SecurityJoin("x") + " WHERE 1=1" + Contains("l.\"TenLoaiKH\"", 0) + Contains("k.\"MaKH\"", 1) + Contains("k.\"TenKH\"", 2)
+                + Contains("d.\"TenLoaiDV\"", 3) + Contains("u.\"Name\"", 4) + OnDay("x.\"NgayTiepNhan\"", 5) + And(dynamic) + " ORDER BY x.\"NgayTiepNhan\" DESC",
+                Like(tenLoaiKH), Like(maKH), Like(tenKH), Like(tenLoaiDV), Like(tenNguoiXuLy), Day(ngay));
         }
 
         public DataSet SelectThongKe(string soDonHang, string maKH, string tenKH, string ngayTiepNhan, string dynamic)
         {
-            throw new NotImplementedException();
+            return Query(Orders + SecurityJoin("x") + " WHERE 1=1" + Contains("x.\"SoDonHang\"", 0) + Contains("k.\"MaKH\"", 1) + Contains("k.\"TenKH\"", 2)
+                + OnDay("x.\"NgayTiepNhan\"", 3) + And(dynamic) + " ORDER BY x.\"NgayTiepNhan\" DESC", Like(soDonHang), Like(maKH), Like(tenKH), Day(ngayTiepNhan));
         }
     }
 }

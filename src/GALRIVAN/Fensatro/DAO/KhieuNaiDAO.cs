@@ -11,14 +11,26 @@ namespace GALRIVAN.Fensatro.DAO
         {
         }
 
+        private const string Complaints = "SELECT x.*, k.\"MaKH\", k.\"TenKH\", l.\"TenLoaiKH\", d.\"TenLoaiDV\", t.\"TenTinhTrangKhieuNai\", u.\"Name\" AS \"TenNguoiTiepNhan\"" + SecurityColumns
+            + " FROM \"KhieuNai\" x LEFT JOIN \"KhachHang\" k ON k.\"IDKhachHang\" = x.\"IDKhachHang\" LEFT JOIN \"LoaiKH\" l ON l.\"IDLoaiKH\" = k.\"IDLoaiKH\" LEFT JOIN \"LoaiDV\" d ON d.\"IDLoaiDV\" = x.\"IDLoaiDV\""
+            + " LEFT JOIN \"TinhTrangKhieuNai\" t ON t.\"IDTinhTrangKhieuNai\" = x.\"IDTinhTrangKhieuNai\" LEFT JOIN \"User\" u ON u.\"IDUser\" = x.\"IDNguoiTiepNhan\"";
+
+        /// <summary>
+        /// Complaints with their customer, LoaiKH, LoaiDV, TinhTrangKhieuNai and receiver names;
+        /// ngay is the day received.
+        /// </summary>
         public DataSet SelectCondition(string tenLoaiKH, string maKH, string tenKH, string tenLoaiDV, string tenTinhTrangKhieuNai, string tenNguoiTiepNhan, string ngay, string dynamic)
         {
-            throw new NotImplementedException();
+            return Query(Complaints + SecurityJoin("x") + " WHERE 1=1" + Contains("l.\"TenLoaiKH\"", 0) + Contains("k.\"MaKH\"", 1) + Contains("k.\"TenKH\"", 2)
+                + Contains("d.\"TenLoaiDV\"", 3) + Contains("t.\"TenTinhTrangKhieuNai\"", 4) + Contains("u.\"Name\"", 5) + OnDay("x.\"NgayTiepNhan\"", 6)
+                + And(dynamic) + " ORDER BY x.\"NgayTiepNhan\" DESC",
+                Like(tenLoaiKH), Like(maKH), Like(tenKH), Like(tenLoaiDV), Like(tenTinhTrangKhieuNai), Like(tenNguoiTiepNhan), Day(ngay));
         }
 
         public DataSet SelectThongKe(string maKH, string tenKH, string ngayTiepNhan, string dynamic)
         {
-            throw new NotImplementedException();
+            return Query(Complaints + SecurityJoin("x") + " WHERE 1=1" + Contains("k.\"MaKH\"", 0) + Contains("k.\"TenKH\"", 1) + OnDay("x.\"NgayTiepNhan\"", 2)
+                + And(dynamic) + " ORDER BY x.\"NgayTiepNhan\" DESC", Like(maKH), Like(tenKH), Day(ngayTiepNhan));
         }
     }
 }
