@@ -494,8 +494,16 @@ namespace WebService
         {
             IDatabase db = DatabaseFactory.GetDatabase();
             Security.CheckLogin(username, password);
+            LogDAO dao = new LogDAO(db);
             IDbConnection conn = db.GetConnection();
-            new LogDAO(db).Save(new Log() { Table = table, IDRow = id, IDNguoiUpdate = Common.ParseGuid(IDNguoiDung), NgayUpdate = DateTime.Now, Username = username }, conn, null);
+            dao.Save(new Log()
+            {
+                Table = table,
+                IDRow = id,
+                IDNguoiUpdate = Common.ParseGuid(IDNguoiDung),
+                NgayUpdate = DateTime.Now,
+                Username = username
+            }, conn, null);
             conn.Close();
         }
 
