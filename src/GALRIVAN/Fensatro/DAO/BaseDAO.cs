@@ -61,7 +61,7 @@ namespace GALRIVAN.Fensatro.DAO
 
         public T Get(Guid id)
         {
-            DataTable dt = Query(string.Format("SELECT * FROM \"{0}\" WHERE \"{1}\"=@p0", Table, Key), id).Tables[0];
+            DataTable dt = Query(SelectSql(string.Format("\"{0}\"=@p0", Key), ""), id).Tables[0];
             return dt.Rows.Count > 0 ? ToEntity(dt.Rows[0]) : null;
         }
 

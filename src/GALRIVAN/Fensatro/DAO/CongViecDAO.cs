@@ -18,7 +18,7 @@ namespace GALRIVAN.Fensatro.DAO
         public DataSet SelectCondition(Guid idUser, string tenLoaiKH, string maKH, string tenKH, string tenLoaiDV, string tenTinhTrangCongViec, string mucUuTien, string tenNguoiThucHien, string tenNguoiLap, string ngay, string dynamic)
         {
             return Query("SELECT x.*, k.\"MaKH\", k.\"TenKH\", l.\"TenLoaiKH\", d.\"TenLoaiDV\", t.\"TenTinhTrangCV\", th.\"Name\" AS \"TenNguoiThucHien\", lp.\"Name\" AS \"TenNguoiLap\""
-                + " FROM \"CongViec\" x LEFT JOIN \"KhachHang\" k ON k.\"IDKhachHang\" = x.\"IDKhachHang\" LEFT JOIN \"LoaiKH\" l ON l.\"IDLoaiKH\" = k.\"IDLoaiKH\" LEFT JOIN \"LoaiDV\" d ON d.\"IDLoaiDV\" = x.\"IDLoaiDV\" LEFT JOIN \"TinhTrangCV\" t ON t.\"IDTinhTrangCV\" = x.\"IDTinhTrangCV\""
+                + " FROM \"CongViec\" x" + CustomerJoins("x") + " LEFT JOIN \"TinhTrangCV\" t ON t.\"IDTinhTrangCV\" = x.\"IDTinhTrangCV\""
                 + " LEFT JOIN \"User\" th ON th.\"IDUser\" = x.\"IDNguoiThucHien\" LEFT JOIN \"User\" lp ON lp.\"IDUser\" = x.\"IDNguoiLap\""
                 + " WHERE 1=1" + (idUser == Guid.Empty ? "" : " AND (x.\"IDNguoiThucHien\" = @p0 OR x.\"IDNguoiLap\" = @p0)") + Contains("l.\"TenLoaiKH\"", 1) + Contains("k.\"MaKH\"", 2)
                 + Contains("k.\"TenKH\"", 3) + Contains("d.\"TenLoaiDV\"", 4) + Contains("t.\"TenTinhTrangCV\"", 5) + Contains("x.\"MucUuTien\"", 6)

@@ -69,14 +69,32 @@ namespace GALRIVAN.Fensatro.DAO
         }
 
         /// <summary>
+        /// " LEFT JOIN" the customer (k), its LoaiKH (l) and the LoaiDV (d) of the rows of alias,
+        /// which hold IDKhachHang and IDLoaiDV.
+        /// </summary>
+        protected static string CustomerJoins(string alias)
+        {
+            return string.Format(" LEFT JOIN \"KhachHang\" k ON k.\"IDKhachHang\" = {0}.\"IDKhachHang\" LEFT JOIN \"LoaiKH\" l ON l.\"IDLoaiKH\" = k.\"IDLoaiKH\""
+                + " LEFT JOIN \"LoaiDV\" d ON d.\"IDLoaiDV\" = {0}.\"IDLoaiDV\"", alias);
+        }
+
+        /// <summary>
         /// Runs a query whose values are bound as @p0, @p1, ... on a connection of its own.
         /// </summary>
         protected DataSet Query(string sql, params object[] values)
         {
+            return Query(sql, Positional(values));
+        }
+
+        /// <summary>
+        /// Runs a query whose values are bound by name on a connection of its own.
+        /// </summary>
+        protected DataSet Query(string sql, IEnumerable<KeyValuePair<string, object>> values)
+        {
             IDbConnection con = db.GetConnection();
             try
             {
-                return Query(sql, con, null, values);
+                return Fill(Command(sql, con, null, values));
             }
             finally
             {
@@ -86,10 +104,10 @@ namespace GALRIVAN.Fensatro.DAO
 
         protected DataSet Query(string sql, IDbConnection con, IDbTransaction ts, params object[] values)
         {
-            return Fill(Command(sql, con, ts, values));
+            return Fill(Command(sql, con, ts, Positional(values)));
         }
 
-        protected DataSet Fill(IDbCommand cmd)
+        private DataSet Fill(IDbCommand cmd)
         {
             IDbDataAdapter adapter = db.CreateDataAdapter();
             adapter.SelectCommand = cmd;
@@ -100,18 +118,18 @@ namespace GALRIVAN.Fensatro.DAO
 
         protected void Execute(string sql, IDbConnection con, IDbTransaction ts, params object[] values)
         {
-            Command(sql, con, ts, values).ExecuteNonQuery();
+            Command(sql, con, ts, Positional(values)).ExecuteNonQuery();
         }
 
-        private static IDbCommand Command(string sql, IDbConnection con, IDbTransaction ts, object[] values)
+        private static IEnumerable<KeyValuePair<string, object>> Positional(object[] values)
         {
-            return Command(sql, con, ts, values.Select((v, i) => new KeyValuePair<string, object>("@p" + i, v)));
+            return values.Select((v, i) => new KeyValuePair<string, object>("@p" + i, v));
         }
 
         /// <summary>
         /// A command with its values bound by name; null and DateTime.MinValue are bound as DBNull.
         /// </summary>
-        protected static IDbCommand Command(string sql, IDbConnection con, IDbTransaction ts, IEnumerable<KeyValuePair<string, object>> values)
+        private static IDbCommand Command(string sql, IDbConnection con, IDbTransaction ts, IEnumerable<KeyValuePair<string, object>> values)
         {
             IDbCommand cmd = con.CreateCommand();
             cmd.CommandText = sql;

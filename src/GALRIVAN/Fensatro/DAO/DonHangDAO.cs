@@ -11,8 +11,8 @@ namespace GALRIVAN.Fensatro.DAO
         {
         }
 
-        private const string Orders = "SELECT x.*, k.\"MaKH\", k.\"TenKH\", l.\"TenLoaiKH\", d.\"TenLoaiDV\", u.\"Name\" AS \"TenNguoiXuLy\"" + SecurityColumns
-            + " FROM \"DonHang\" x LEFT JOIN \"KhachHang\" k ON k.\"IDKhachHang\" = x.\"IDKhachHang\" LEFT JOIN \"LoaiKH\" l ON l.\"IDLoaiKH\" = k.\"IDLoaiKH\" LEFT JOIN \"LoaiDV\" d ON d.\"IDLoaiDV\" = x.\"IDLoaiDV\" LEFT JOIN \"User\" u ON u.\"IDUser\" = x.\"IDNguoiXuLy\"";
+        private static readonly string Orders = "SELECT x.*, k.\"MaKH\", k.\"TenKH\", l.\"TenLoaiKH\", d.\"TenLoaiDV\", u.\"Name\" AS \"TenNguoiXuLy\"" + SecurityColumns
+            + " FROM \"DonHang\" x" + CustomerJoins("x") + " LEFT JOIN \"User\" u ON u.\"IDUser\" = x.\"IDNguoiXuLy\"";
 
         /// <summary>
         /// Orders with their customer, LoaiKH, LoaiDV and handler names; ngay is the day received.

@@ -31,15 +31,7 @@ namespace GALRIVAN.Fensatro.DAO
         /// </summary>
         public DataSet ExecuteDataSet(PrintDataSource dataSource)
         {
-            IDbConnection con = db.GetConnection();
-            try
-            {
-                return Fill(Command(dataSource.SQL, con, null, dataSource.Parameters.Select(p => new KeyValuePair<string, object>(p.ParameterName, p.Value))));
-            }
-            finally
-            {
-                con.Close();
-            }
+            return Query(dataSource.SQL, dataSource.Parameters.Select(p => new KeyValuePair<string, object>(p.ParameterName, p.Value)));
         }
     }
 }

@@ -12,8 +12,7 @@ namespace GALRIVAN.Fensatro.DAO
         {
         }
 
-        private const string Contracts = " FROM \"HopDong\" h LEFT JOIN \"KhachHang\" k ON k.\"IDKhachHang\" = h.\"IDKhachHang\""
-            + " LEFT JOIN \"LoaiKH\" l ON l.\"IDLoaiKH\" = k.\"IDLoaiKH\" LEFT JOIN \"LoaiDV\" d ON d.\"IDLoaiDV\" = h.\"IDLoaiDV\"";
+        private static readonly string Contracts = " FROM \"HopDong\" h" + CustomerJoins("h");
 
         private const string ContractColumns = "SELECT h.*, k.\"MaKH\", k.\"TenKH\", l.\"TenLoaiKH\", d.\"TenLoaiDV\", d.\"TablePhuLuc\"" + SecurityColumns;
 
@@ -70,7 +69,7 @@ namespace GALRIVAN.Fensatro.DAO
         {
             return Query("SELECT p.*" + columns + ", h.\"IDHopDong\", h.\"SoHD\", h.\"NgayKy\", h.\"NgayThanhLy\", h.\"TenDonViKy\", k.\"MaKH\", k.\"TenKH\", d.\"TenLoaiDV\", d.\"TablePhuLuc\""
                 + " FROM " + from + " JOIN \"HopDong\" h ON h.\"IDHopDong\" = " + contractKey
-                + " LEFT JOIN \"KhachHang\" k ON k.\"IDKhachHang\" = h.\"IDKhachHang\" LEFT JOIN \"LoaiDV\" d ON d.\"IDLoaiDV\" = h.\"IDLoaiDV\""
+                + CustomerJoins("h")
                 + " WHERE 1=1" + filters + And(dynamic) + " ORDER BY h.\"NgayKy\" DESC, h.\"SoHD\"", values);
         }
 

@@ -11,8 +11,8 @@ namespace GALRIVAN.Fensatro.DAO
         {
         }
 
-        private const string Complaints = "SELECT x.*, k.\"MaKH\", k.\"TenKH\", l.\"TenLoaiKH\", d.\"TenLoaiDV\", t.\"TenTinhTrangKhieuNai\", u.\"Name\" AS \"TenNguoiTiepNhan\"" + SecurityColumns
-            + " FROM \"KhieuNai\" x LEFT JOIN \"KhachHang\" k ON k.\"IDKhachHang\" = x.\"IDKhachHang\" LEFT JOIN \"LoaiKH\" l ON l.\"IDLoaiKH\" = k.\"IDLoaiKH\" LEFT JOIN \"LoaiDV\" d ON d.\"IDLoaiDV\" = x.\"IDLoaiDV\""
+        private static readonly string Complaints = "SELECT x.*, k.\"MaKH\", k.\"TenKH\", l.\"TenLoaiKH\", d.\"TenLoaiDV\", t.\"TenTinhTrangKhieuNai\", u.\"Name\" AS \"TenNguoiTiepNhan\"" + SecurityColumns
+            + " FROM \"KhieuNai\" x" + CustomerJoins("x")
             + " LEFT JOIN \"TinhTrangKhieuNai\" t ON t.\"IDTinhTrangKhieuNai\" = x.\"IDTinhTrangKhieuNai\" LEFT JOIN \"User\" u ON u.\"IDUser\" = x.\"IDNguoiTiepNhan\"";
 
         /// <summary>
