@@ -44,6 +44,16 @@ namespace WebService.Tests
             Assert.Null(ws.PrintDataSource_Get(oldSource, Service.Admin, Service.Password));
             Assert.Equal(0, Count(ws.PrintParameter_SelectDynamic(string.Format("IDPrintDataSource='{0}'", oldSource), "", Service.Admin, Service.Password)));
             Assert.Equal("SELECT 4", ws.PrintDataSource_Get(page.IDPrintDataSource, Service.Admin, Service.Password).SQL);
+
+            PrintItem item = new PrintItem { DataSource = Source("SELECT 5", new PrintParameter { ParameterName = "@b", Value = "2" }) };
+            table = new PrintTable { DataSource = Source("SELECT 6"), Fields = new List<PrintTableField> { new PrintTableField() } };
+            // The second pass sends every data source, parameter and field back with its Id.
+            for (int i = 0; i < 2; i++)
+                page = ws.PrintPage_Save(page, new List<PrintItem> { item }, new List<PrintTable> { table }, Service.Admin, Service.Password);
+            foreach (PrintDataSource source in new[] { page.DataSource, item.DataSource, table.DataSource })
+                Assert.NotNull(ws.PrintDataSource_Get(source.Id, Service.Admin, Service.Password));
+            Assert.Equal(1, Count(ws.PrintParameter_SelectDynamic(string.Format("IDPrintDataSource='{0}'", item.DataSource.Id), "", Service.Admin, Service.Password)));
+            Assert.Equal(1, Count(ws.PrintTableField_SelectDynamic(string.Format("IDPrintTable='{0}'", table.Id), "", Service.Admin, Service.Password)));
         }
 
         [Fact]

@@ -20,6 +20,7 @@ namespace GALRIVAN.Fensatro.DAO
 
         protected static readonly string Table = typeof(T).Name;
         protected static readonly string Key = "ID" + Table;
+        private static readonly string ByKey = string.Format("\"{0}\"=@p0", Key);
         protected static readonly PropertyInfo[] Columns = typeof(T).GetProperties()
             .Where(p => p.CanWrite && p.Name != "Id" && p.Name != "RecordSecurityLevel" && ColumnTypes.Contains(p.PropertyType))
             .ToArray();
@@ -29,13 +30,16 @@ namespace GALRIVAN.Fensatro.DAO
         }
 
         /// <summary>
-        /// Inserts the entity when its Id is empty (giving it a new Id first), else updates its row.
+        /// Inserts the entity when its Id is empty (giving it a new Id first) or no row has its Id
+        /// (inserted with that Id), else updates its row.
         /// </summary>
         public void Save(T o, IDbConnection con, IDbTransaction ts)
         {
             bool insert = o.Id == Guid.Empty;
             if (insert)
                 o.Id = Guid.NewGuid();
+            else
+                insert = Query(SelectSql(ByKey, "", "\"" + Key + "\""), con, ts, o.Id).Tables[0].Rows.Count == 0;
             List<object> values = new List<object> { o.Id };
             values.AddRange(Columns.Select(p => p.GetValue(o)));
             string sql;
@@ -43,15 +47,17 @@ namespace GALRIVAN.Fensatro.DAO
                 sql = string.Format("INSERT INTO \"{0}\" (\"{1}\"{2}) VALUES (@p0{3})", Table, Key,
                     string.Concat(Columns.Select(p => ", \"" + p.Name + "\"")),
                     string.Concat(Columns.Select((p, i) => ", @p" + (i + 1))));
+            else if (Columns.Length == 0)
+                return;
             else
-                sql = string.Format("UPDATE \"{0}\" SET {1} WHERE \"{2}\"=@p0", Table,
-                    string.Join(", ", Columns.Select((p, i) => "\"" + p.Name + "\"=@p" + (i + 1))), Key);
+                sql = string.Format("UPDATE \"{0}\" SET {1} WHERE ", Table,
+                    string.Join(", ", Columns.Select((p, i) => "\"" + p.Name + "\"=@p" + (i + 1)))) + ByKey;
             Execute(sql, con, ts, values.ToArray());
         }
 
         public void Delete(Guid id, IDbConnection con, IDbTransaction ts)
         {
-            Execute(string.Format("DELETE FROM \"{0}\" WHERE \"{1}\"=@p0", Table, Key), con, ts, id);
+            Execute(string.Format("DELETE FROM \"{0}\" WHERE ", Table) + ByKey, con, ts, id);
         }
 
         public void DeleteDynamic(string where, IDbConnection con, IDbTransaction ts)
@@ -61,7 +67,7 @@ namespace GALRIVAN.Fensatro.DAO
 
         public T Get(Guid id)
         {
-            DataTable dt = Query(SelectSql(string.Format("\"{0}\"=@p0", Key), ""), id).Tables[0];
+            DataTable dt = Query(SelectSql(ByKey, ""), id).Tables[0];
             return dt.Rows.Count > 0 ? ToEntity(dt.Rows[0]) : null;
         }
 
