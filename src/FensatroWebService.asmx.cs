@@ -114,7 +114,7 @@ namespace WebService
                     dao_per.Save(per, con, ts);
                     #region Sync
                     {
-                        lsSyncDetail.Add(new SyncDetail() { IDRow = o.Id, UpdateTable = "GroupUserPermission", UpdateType = 1 });
+                        lsSyncDetail.Add(new SyncDetail() { IDRow = per.Id, UpdateTable = "GroupUserPermission", UpdateType = 1 });
 
                     }
                     #endregion
@@ -269,7 +269,7 @@ namespace WebService
                 ppDA.Save(item, con, ts);
                 #region Sync
                 {
-                    lsSyncDetail.Add(new SyncDetail() { IDRow = dataSource.Id, UpdateTable = "PrintDataSource", UpdateType = 1 });
+                    lsSyncDetail.Add(new SyncDetail() { IDRow = item.Id, UpdateTable = "PrintParameter", UpdateType = 1 });
                 }
                 #endregion
             }

@@ -581,9 +581,9 @@ namespace WebService
             {
                 if (trans != null)
                     trans.Dispose();
+                Synchronize.IDUser = Guid.Empty;
             }
             conn.Close();
-            Synchronize.IDUser = Guid.Empty;
             return o;
         }
 

@@ -39,9 +39,13 @@ namespace WebService.Tests
             string editor = Service.Unique("editor");
             ws.User_Save(new User { Username = editor }, Service.Permissions(held.Id), Service.Admin, Service.Password);
 
+            User other = ws.User_Save(new User { Username = Service.Unique("other") }, Service.Permissions(), Service.Admin, Service.Password);
+
             string name = Service.Unique("target");
             Assert.ThrowsAny<Exception>(() => ws.User_Save(new User { Username = name }, Service.Permissions(held.Id, lacked.Id), editor, Service.Password));
             Assert.Empty(ws.User_SelectDynamic("Username='" + name + "'", "", Service.Admin, Service.Password).Tables[0].Rows);
+            ChucVu cv = ws.ChucVu_Save(new ChucVu { TenChucVu = "Thủ quỹ" }, other.Username, Service.Password);
+            Assert.Equal(other.Id, (Guid)ws.Log_Read("ChucVu", cv.Id, Service.Admin, Service.Password).Tables[0].Rows[0]["IDNguoiUpdate"]);
 
             User ok = ws.User_Save(new User { Username = name }, Service.Permissions(held.Id), editor, Service.Password);
             Assert.Single(ws.UserPermission_SelectCondition(ok.Id, "", Service.Admin, Service.Password).Tables[0].Rows);
@@ -51,11 +55,15 @@ namespace WebService.Tests
         public void GroupUserSaveReplacesItsPermissions()
         {
             Permission p1 = NewPermission("frmG"), p2 = NewPermission("frmG");
-            GroupUser g = ws.GroupUser_Save(new GroupUser { GroupUserName = Service.Unique("G") }, Service.Permissions(p1.Id, p2.Id), Service.Admin, Service.Password);
-            g = ws.GroupUser_Save(g, Service.Permissions(p2.Id), Service.Admin, Service.Password);
+            string editor = ws.User_Save(new User { Username = Service.Unique("editor") }, Service.Permissions(), Service.Admin, Service.Password).Username;
+            GroupUser g = ws.GroupUser_Save(new GroupUser { GroupUserName = Service.Unique("G") }, Service.Permissions(p1.Id, p2.Id), editor, Service.Password);
+            g = ws.GroupUser_Save(g, Service.Permissions(p2.Id), editor, Service.Password);
 
             DataTable dt = ws.GroupUserPermission_SelectDynamic(string.Format("IDGroupUser='{0}'", g.Id), "", Service.Admin, Service.Password).Tables[0];
-            Assert.Equal(p2.Id, (Guid)Assert.Single(dt.Rows.Cast<DataRow>())["IDPermission"]);
+            DataRow row = Assert.Single(dt.Rows.Cast<DataRow>());
+            Assert.Equal(p2.Id, (Guid)row["IDPermission"]);
+            // The queued and logged detail names the permission row.
+            Assert.Single(ws.Log_Read("GroupUserPermission", (Guid)row["IDGroupUserPermission"], Service.Admin, Service.Password).Tables[0].Rows);
         }
 
         [Fact]
