@@ -10,7 +10,7 @@ URL=http://127.0.0.1:8080/FensatroWebService.asmx
 
 install() {
     local missing=""
-    for p in mono-devel mariadb-server mono-fastcgi-server4 nginx-light; do
+    for p in mono-devel mariadb-server mono-fastcgi-server4 nginx-light curl; do
         dpkg -s $p >/dev/null 2>&1 || missing="$missing $p"
     done
     if [ -n "$missing" ]; then
