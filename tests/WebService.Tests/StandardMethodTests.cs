@@ -17,7 +17,7 @@ namespace WebService.Tests
         [Fact]
         public void CatalogueSaveGetSelectAndDelete()
         {
-            string name = Service.Unique("ChucVu ");
+            string name = Service.Unique(@"Kho\Bãi ");
             ChucVu cv = ws.ChucVu_Save(new ChucVu { TenChucVu = name }, Service.Admin, Service.Password);
             Assert.NotEqual(Guid.Empty, cv.Id);
 

@@ -85,6 +85,7 @@ namespace WebService.Tests
         public void PLVTHangHaiThongKeNarrowedByDynamic()
         {
             HopDong a = Contract("PLCplus,PLInmarsat,PLVTDHangHai", tag), b = Contract("PLCplus,PLInmarsat,PLVTDHangHai", tag);
+            a.SoHD += @"\7";
             DataTable thueBao = new DataTable("ThueBao");
             thueBao.Columns.Add("SoThueBao");
             thueBao.Rows.Add("TB-9");

@@ -71,14 +71,19 @@ namespace GALRIVAN.Fensatro.DAO
             return dt.Rows.Count > 0 ? ToEntity(dt.Rows[0]) : null;
         }
 
+        /// <summary>
+        /// The rows that where keeps, in order: both are checked and their literals bound by Bind.
+        /// </summary>
         public DataSet SelectDynamic(string where, string order)
         {
-            return Query(SelectSql(where, order));
+            List<object> values = new List<object>();
+            return Query(SelectSql(Bind(where, values), Bind(order, values)), values.ToArray());
         }
 
         public DataSet SelectDynamic(string where, string order, IDbConnection con, IDbTransaction ts)
         {
-            return Query(SelectSql(where, order), con, ts);
+            List<object> values = new List<object>();
+            return Query(SelectSql(Bind(where, values), Bind(order, values)), con, ts, values.ToArray());
         }
 
         public DataSet SelectAll()

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using GALRIVAN.Interface;
 
 namespace GALRIVAN.Fensatro.DAO
@@ -53,11 +55,58 @@ namespace GALRIVAN.Fensatro.DAO
         }
 
         /// <summary>
-        /// " AND (dynamic)" when the caller's condition is given, else "".
+        /// " AND (dynamic)" when the caller's condition is given, else "", its literals bound into
+        /// values by Bind.
         /// </summary>
-        protected static string And(string dynamic)
+        protected static string And(string dynamic, List<object> values)
         {
-            return string.IsNullOrEmpty(dynamic) ? "" : " AND (" + dynamic + ")";
+            return string.IsNullOrEmpty(dynamic) ? "" : " AND (" + Bind(dynamic, values) + ")";
+        }
+
+        private static readonly Regex Token = new Regex(@"\G\s*(?:[Nn]?'(?<text>(?:[^']|'')*)'|(?<number>-?\d+(?:\.\d+)?)"
+            + @"|(?<part>""[^""]+""|[\p{L}_][\p{L}\d_]*)(?:\.(?<part>""[^""]+""|[\p{L}_][\p{L}\d_]*))?|(?<sign><>|!=|<=|>=|[=<>,()]))\s*");
+
+        private static readonly string[] Words = { "AND", "OR", "NOT", "IS", "NULL", "LIKE", "IN", "BETWEEN", "ASC", "DESC" };
+
+        /// <summary>
+        /// A condition or order given as text, as SQL whose string literals ('text', N'text') are
+        /// bound as parameters: each is added to values and written @p + its index there. The text
+        /// may hold only names (a column, "a column", alias.column), which are written quoted,
+        /// string literals, numbers, = &lt;&gt; != &lt; &gt; &lt;= &gt;=, the words AND OR NOT IS NULL
+        /// LIKE IN BETWEEN ASC DESC, commas and balanced parentheses (not after a name); anything
+        /// else throws.
+        /// </summary>
+        protected static string Bind(string text, List<object> values)
+        {
+            if (string.IsNullOrEmpty(text))
+                return text;
+            StringBuilder sql = new StringBuilder();
+            int depth = 0;
+            bool afterName = false;
+            for (int i = 0; i < text.Length; )
+            {
+                Match m = Token.Match(text, i);
+                string sign = m.Groups["sign"].Value;
+                depth += sign == "(" ? 1 : sign == ")" ? -1 : 0;
+                if (!m.Success || m.Length == 0 || depth < 0 || (sign == "(" && afterName))
+                    throw new ArgumentException("Điều kiện không hợp lệ: " + text.Substring(i));
+                i += m.Length;
+                CaptureCollection parts = m.Groups["part"].Captures;
+                string word = parts.Count == 1 ? parts[0].Value.ToUpperInvariant() : null;
+                afterName = parts.Count > 0 && !Words.Contains(word);
+                if (m.Groups["text"].Success)
+                {
+                    values.Add(m.Groups["text"].Value.Replace("''", "'"));
+                    sql.Append(" @p").Append(values.Count - 1);
+                }
+                else if (afterName)
+                    sql.Append(' ').Append(string.Join(".", parts.Cast<Capture>().Select(c => "\"" + c.Value.Trim('"') + "\"")));
+                else
+                    sql.Append(' ').Append(parts.Count > 0 ? word : m.Value.Trim());
+            }
+            if (depth != 0)
+                throw new ArgumentException("Điều kiện không hợp lệ: " + text);
+            return sql.ToString();
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using GALRIVAN.Fensatro.Entities;
@@ -50,12 +51,12 @@ namespace GALRIVAN.Fensatro.DAO
         public DataSet SelectPLCondition(string tenLoaiKH, string maKH, string tenKH, string soHD, string ngayKy, string dynamic, string plName)
         {
             bool annex = NumberedAnnexes.Contains(plName) || plName == "PLKyThuat";
+            List<object> values = new List<object> { Like(tenLoaiKH), Like(maKH), Like(tenKH), Like(soHD), Day(ngayKy), string.IsNullOrEmpty(plName) ? null : plName };
             DataSet ds = Query(ContractColumns + (annex ? ", p.*" : "") + Contracts
                 + (annex ? string.Format(" LEFT JOIN \"{0}\" p ON p.\"IDHopDong\" = h.\"IDHopDong\"", plName) : "") + SecurityJoin("h")
                 + " WHERE 1=1" + Contains("l.\"TenLoaiKH\"", 0) + Contains("k.\"MaKH\"", 1) + Contains("k.\"TenKH\"", 2) + Contains("h.\"SoHD\"", 3)
-                + OnDay("h.\"NgayKy\"", 4) + " AND (@p5 IS NULL OR d.\"TablePhuLuc\" = @p5)" + And(dynamic)
-                + " ORDER BY h.\"NgayKy\" DESC, h.\"SoHD\"",
-                Like(tenLoaiKH), Like(maKH), Like(tenKH), Like(soHD), Day(ngayKy), string.IsNullOrEmpty(plName) ? null : plName);
+                + OnDay("h.\"NgayKy\"", 4) + " AND (@p5 IS NULL OR d.\"TablePhuLuc\" = @p5)" + And(dynamic, values)
+                + " ORDER BY h.\"NgayKy\" DESC, h.\"SoHD\"", values.ToArray());
             if (ds.Tables[0].Columns.Contains("MoTa"))
                 ds.Tables[0].Columns.Remove("MoTa");
             return ds;
@@ -67,10 +68,11 @@ namespace GALRIVAN.Fensatro.DAO
         /// </summary>
         private DataSet Statistic(string columns, string from, string contractKey, string filters, string dynamic, params object[] values)
         {
+            List<object> all = new List<object>(values);
             return Query("SELECT p.*" + columns + ", h.\"IDHopDong\", h.\"SoHD\", h.\"NgayKy\", h.\"NgayThanhLy\", h.\"TenDonViKy\", k.\"MaKH\", k.\"TenKH\", d.\"TenLoaiDV\", d.\"TablePhuLuc\""
                 + " FROM " + from + " JOIN \"HopDong\" h ON h.\"IDHopDong\" = " + contractKey
                 + CustomerJoins("h")
-                + " WHERE 1=1" + filters + And(dynamic) + " ORDER BY h.\"NgayKy\" DESC, h.\"SoHD\"", values);
+                + " WHERE 1=1" + filters + And(dynamic, all) + " ORDER BY h.\"NgayKy\" DESC, h.\"SoHD\"", all.ToArray());
         }
 
         private DataSet ContractStatistic(string from, string contractKey, string tenDonViKy, string ngayKy, string ngayThanhLy, string dynamic)

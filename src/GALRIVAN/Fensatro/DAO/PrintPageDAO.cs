@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using GALRIVAN.Fensatro.Entities;
@@ -18,7 +19,8 @@ namespace GALRIVAN.Fensatro.DAO
         public DataSet SelectDynamicNoImage(string where, string order)
         {
             string columns = string.Join(", ", new[] { Key }.Concat(Columns.Select(p => p.Name)).Where(c => c != "ImagePath").Select(c => "\"" + c + "\""));
-            DataSet ds = Query(SelectSql(where, order, columns));
+            List<object> values = new List<object>();
+            DataSet ds = Query(SelectSql(Bind(where, values), Bind(order, values), columns), values.ToArray());
             ds.Tables[0].Columns.Add("ImagePath", typeof(byte[]));
             return ds;
         }
