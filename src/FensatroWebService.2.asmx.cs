@@ -20,13 +20,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             ChucVuDAO dao = new ChucVuDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Save(o, cnn, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "ChucVu", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Save(o, cnn, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "ChucVu", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -36,13 +42,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             ChucVuDAO dao = new ChucVuDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Delete(id, cnn, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "ChucVu", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Delete(id, cnn, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "ChucVu", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
         }
         [WebMethod]
         public ChucVu ChucVu_Get(Guid id, string username, string password)
@@ -81,13 +93,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             ChungLoaiThietBiDAO dao = new ChungLoaiThietBiDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Save(o, cnn, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "ChungLoaiThietBi", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Save(o, cnn, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "ChungLoaiThietBi", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -97,13 +115,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             ChungLoaiThietBiDAO dao = new ChungLoaiThietBiDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Delete(id, cnn, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "ChungLoaiThietBi", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Delete(id, cnn, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "ChungLoaiThietBi", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
         }
         [WebMethod]
         public ChungLoaiThietBi ChungLoaiThietBi_Get(Guid id, string username, string password)
@@ -142,13 +166,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             CongViecDAO dao = new CongViecDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Save(o, cnn, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "CongViec", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Save(o, cnn, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "CongViec", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return o;
         }
         private void TimCongViecCon(Guid id, List<Guid> ls)
@@ -172,18 +202,24 @@ namespace WebService
             Security.CheckLogin(username, password);
             CongViecDAO dao = new CongViecDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                List<SyncDetail> clDel = new List<SyncDetail>();
-                foreach (Guid item in ls)
+                using (IDbTransaction transaction = cnn.BeginTransaction())
                 {
-                    dao.Delete(item, cnn, transaction);
-                    clDel.Add(new SyncDetail() { IDRow = item, UpdateTable = "CongViec", UpdateType = 2 });
+                    List<SyncDetail> clDel = new List<SyncDetail>();
+                    foreach (Guid item in ls)
+                    {
+                        dao.Delete(item, cnn, transaction);
+                        clDel.Add(new SyncDetail() { IDRow = item, UpdateTable = "CongViec", UpdateType = 2 });
+                    }
+                    Synchronize.GetSynchronize().Save(username, clDel, cnn, transaction);
+                    transaction.Commit();
                 }
-                Synchronize.GetSynchronize().Save(username, clDel, cnn, transaction);
-                transaction.Commit();
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
         }
         [WebMethod]
         public CongViec CongViec_Get(Guid id, string username, string password)
@@ -222,13 +258,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             DonHangDAO dao = new DonHangDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Save(o, cnn, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "DonHang", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Save(o, cnn, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "DonHang", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -238,13 +280,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             DonHangDAO dao = new DonHangDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Delete(id, cnn, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "DonHang", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Delete(id, cnn, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "DonHang", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
         }
         [WebMethod]
         public DonHang DonHang_Get(Guid id, string username, string password)
@@ -285,13 +333,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             EPIRBDAO dao = new EPIRBDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Save(o, cnn, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "EPIRB", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Save(o, cnn, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "EPIRB", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -301,13 +355,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             EPIRBDAO dao = new EPIRBDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Delete(id, cnn, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "EPIRB", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Delete(id, cnn, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "EPIRB", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
         }
         [WebMethod]
         public EPIRB EPIRB_Get(Guid id, string username, string password)
@@ -346,13 +406,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             GroupUserDAO dao = new GroupUserDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Delete(id, cnn, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "GroupUser", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Delete(id, cnn, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "GroupUser", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
         }
         [WebMethod]
         public GroupUser GroupUser_Get(Guid id, string username, string password)
@@ -391,13 +457,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             GroupUserPermissionDAO dao = new GroupUserPermissionDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Save(o, cnn, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "GroupUserPermission", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Save(o, cnn, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "GroupUserPermission", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -407,13 +479,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             GroupUserPermissionDAO dao = new GroupUserPermissionDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Delete(id, cnn, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "GroupUserPermission", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Delete(id, cnn, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "GroupUserPermission", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
         }
         [WebMethod]
         public GroupUserPermission GroupUserPermission_Get(Guid id, string username, string password)
@@ -452,13 +530,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             HinhThucDVDAO dao = new HinhThucDVDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Save(o, cnn, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "HinhThucDV", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Save(o, cnn, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "HinhThucDV", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -468,13 +552,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             HinhThucDVDAO dao = new HinhThucDVDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Delete(id, cnn, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "HinhThucDV", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Delete(id, cnn, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "HinhThucDV", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
         }
         [WebMethod]
         public HinhThucDV HinhThucDV_Get(Guid id, string username, string password)
@@ -513,13 +603,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             HopDongDAO dao = new HopDongDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Save(o, cnn, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "HopDong", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Save(o, cnn, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "HopDong", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -593,13 +689,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             KhieuNaiDAO dao = new KhieuNaiDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Save(o, cnn, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "KhieuNai", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Save(o, cnn, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "KhieuNai", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -609,13 +711,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             KhieuNaiDAO dao = new KhieuNaiDAO(db);
             IDbConnection cnn = db.GetConnection();
-            using (IDbTransaction transaction = cnn.BeginTransaction())
+            try
             {
-                dao.Delete(id, cnn, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "KhieuNai", cnn, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = cnn.BeginTransaction())
+                {
+                    dao.Delete(id, cnn, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "KhieuNai", cnn, transaction);
+                    transaction.Commit();
+                }
             }
-            cnn.Close();
+            finally
+            {
+                cnn.Close();
+            }
         }
         [WebMethod]
         public KhieuNai KhieuNai_Get(Guid id, string username, string password)

@@ -29,13 +29,19 @@ namespace WebService{
             Security.CheckLogin(username,password);
             SiteDAO dao = new SiteDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Save(o,cn,tx);                
-                Synchronize.GetSynchronize().Save(username,o,"Site",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Save(o,cn,tx);                
+                    Synchronize.GetSynchronize().Save(username,o,"Site",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -45,13 +51,19 @@ namespace WebService{
             Security.CheckLogin(username,password);                       
             SiteDAO dao = new SiteDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Delete(id,cn,tx);
-                Synchronize.GetSynchronize().Delete(username,id,"Site",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Delete(id,cn,tx);
+                    Synchronize.GetSynchronize().Delete(username,id,"Site",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.Site Site_Get(Guid id,string username,string password)
@@ -88,13 +100,19 @@ namespace WebService{
             Security.CheckLogin(username,password);
             SyncDAO dao = new SyncDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Save(o,cn,tx);                
-                Synchronize.GetSynchronize().Save(username,o,"Sync",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Save(o,cn,tx);                
+                    Synchronize.GetSynchronize().Save(username,o,"Sync",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -104,13 +122,19 @@ namespace WebService{
             Security.CheckLogin(username,password);                       
             SyncDAO dao = new SyncDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Delete(id,cn,tx);
-                Synchronize.GetSynchronize().Delete(username,id,"Sync",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Delete(id,cn,tx);
+                    Synchronize.GetSynchronize().Delete(username,id,"Sync",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.Sync Sync_Get(Guid id,string username,string password)
@@ -147,13 +171,19 @@ namespace WebService{
             Security.CheckLogin(username,password);
             SyncDetailDAO dao = new SyncDetailDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Save(o,cn,tx);                
-                Synchronize.GetSynchronize().Save(username,o,"SyncDetail",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Save(o,cn,tx);                
+                    Synchronize.GetSynchronize().Save(username,o,"SyncDetail",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -163,13 +193,19 @@ namespace WebService{
             Security.CheckLogin(username,password);                       
             SyncDetailDAO dao = new SyncDetailDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Delete(id,cn,tx);
-                Synchronize.GetSynchronize().Delete(username,id,"SyncDetail",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Delete(id,cn,tx);
+                    Synchronize.GetSynchronize().Delete(username,id,"SyncDetail",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.SyncDetail SyncDetail_Get(Guid id,string username,string password)
@@ -206,13 +242,19 @@ namespace WebService{
             Security.CheckLogin(username,password);
             TienTeDAO dao = new TienTeDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Save(o,cn,tx);                
-                Synchronize.GetSynchronize().Save(username,o,"TienTe",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Save(o,cn,tx);                
+                    Synchronize.GetSynchronize().Save(username,o,"TienTe",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -222,13 +264,19 @@ namespace WebService{
             Security.CheckLogin(username,password);                       
             TienTeDAO dao = new TienTeDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Delete(id,cn,tx);
-                Synchronize.GetSynchronize().Delete(username,id,"TienTe",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Delete(id,cn,tx);
+                    Synchronize.GetSynchronize().Delete(username,id,"TienTe",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.TienTe TienTe_Get(Guid id,string username,string password)
@@ -265,13 +313,19 @@ namespace WebService{
             Security.CheckLogin(username,password);
             TinhDAO dao = new TinhDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Save(o,cn,tx);                
-                Synchronize.GetSynchronize().Save(username,o,"Tinh",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Save(o,cn,tx);                
+                    Synchronize.GetSynchronize().Save(username,o,"Tinh",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -281,13 +335,19 @@ namespace WebService{
             Security.CheckLogin(username,password);                       
             TinhDAO dao = new TinhDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Delete(id,cn,tx);
-                Synchronize.GetSynchronize().Delete(username,id,"Tinh",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Delete(id,cn,tx);
+                    Synchronize.GetSynchronize().Delete(username,id,"Tinh",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.Tinh Tinh_Get(Guid id,string username,string password)
@@ -324,13 +384,19 @@ namespace WebService{
             Security.CheckLogin(username,password);
             TinhTrangCVDAO dao = new TinhTrangCVDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Save(o,cn,tx);                
-                Synchronize.GetSynchronize().Save(username,o,"TinhTrangCV",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Save(o,cn,tx);                
+                    Synchronize.GetSynchronize().Save(username,o,"TinhTrangCV",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -340,13 +406,19 @@ namespace WebService{
             Security.CheckLogin(username,password);                       
             TinhTrangCVDAO dao = new TinhTrangCVDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Delete(id,cn,tx);
-                Synchronize.GetSynchronize().Delete(username,id,"TinhTrangCV",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Delete(id,cn,tx);
+                    Synchronize.GetSynchronize().Delete(username,id,"TinhTrangCV",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.TinhTrangCV TinhTrangCV_Get(Guid id,string username,string password)
@@ -383,13 +455,19 @@ namespace WebService{
             Security.CheckLogin(username,password);
             TinhTrangKhieuNaiDAO dao = new TinhTrangKhieuNaiDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Save(o,cn,tx);                
-                Synchronize.GetSynchronize().Save(username,o,"TinhTrangKhieuNai",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Save(o,cn,tx);                
+                    Synchronize.GetSynchronize().Save(username,o,"TinhTrangKhieuNai",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -399,13 +477,19 @@ namespace WebService{
             Security.CheckLogin(username,password);                       
             TinhTrangKhieuNaiDAO dao = new TinhTrangKhieuNaiDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Delete(id,cn,tx);
-                Synchronize.GetSynchronize().Delete(username,id,"TinhTrangKhieuNai",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Delete(id,cn,tx);
+                    Synchronize.GetSynchronize().Delete(username,id,"TinhTrangKhieuNai",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.TinhTrangKhieuNai TinhTrangKhieuNai_Get(Guid id,string username,string password)
@@ -442,13 +526,19 @@ namespace WebService{
             Security.CheckLogin(username,password);
             UserDAO dao = new UserDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Delete(id,cn,tx);
-                Synchronize.GetSynchronize().Delete(username, id, "User", cn, tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Delete(id,cn,tx);
+                    Synchronize.GetSynchronize().Delete(username, id, "User", cn, tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.User User_Get(Guid id,string username,string password)
@@ -485,13 +575,19 @@ namespace WebService{
             Security.CheckLogin(username,password);
             UserPermissionDAO dao = new UserPermissionDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Save(o,cn,tx);                
-                Synchronize.GetSynchronize().Save(username,o,"UserPermission",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Save(o,cn,tx);                
+                    Synchronize.GetSynchronize().Save(username,o,"UserPermission",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -501,13 +597,19 @@ namespace WebService{
             Security.CheckLogin(username,password);                       
             UserPermissionDAO dao = new UserPermissionDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Delete(id,cn,tx);
-                Synchronize.GetSynchronize().Delete(username,id,"UserPermission",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Delete(id,cn,tx);
+                    Synchronize.GetSynchronize().Delete(username,id,"UserPermission",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.UserPermission UserPermission_Get(Guid id,string username,string password)
@@ -544,13 +646,19 @@ namespace WebService{
             Security.CheckLogin(username,password);
             LoaiLienHeDAO dao = new LoaiLienHeDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Save(o,cn,tx);                
-                Synchronize.GetSynchronize().Save(username,o,"LoaiLienHe",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Save(o,cn,tx);                
+                    Synchronize.GetSynchronize().Save(username,o,"LoaiLienHe",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -560,13 +668,19 @@ namespace WebService{
             Security.CheckLogin(username,password);                       
             LoaiLienHeDAO dao = new LoaiLienHeDAO(db);
             IDbConnection cn = db.GetConnection();
-            using(IDbTransaction tx = cn.BeginTransaction())
+            try
             {
-                dao.Delete(id,cn,tx);
-                Synchronize.GetSynchronize().Delete(username,id,"LoaiLienHe",cn,tx);
-                tx.Commit();
+                using(IDbTransaction tx = cn.BeginTransaction())
+                {
+                    dao.Delete(id,cn,tx);
+                    Synchronize.GetSynchronize().Delete(username,id,"LoaiLienHe",cn,tx);
+                    tx.Commit();
+                }
             }
-            cn.Close();
+            finally
+            {
+                cn.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.LoaiLienHe LoaiLienHe_Get(Guid id,string username,string password)

@@ -32,13 +32,19 @@ namespace WebService
             EmailDAO dao = new EmailDAO(db);
             IDbConnection conn = db.GetConnection();
 
-            using (IDbTransaction tran = conn.BeginTransaction())
+            try
             {
-                dao.Save(o, conn, tran);
-                Synchronize.GetSynchronize().Save(username, o, "Email", conn, tran);
-                tran.Commit();
+                using (IDbTransaction tran = conn.BeginTransaction())
+                {
+                    dao.Save(o, conn, tran);
+                    Synchronize.GetSynchronize().Save(username, o, "Email", conn, tran);
+                    tran.Commit();
+                }
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
 
             return o;
         }
@@ -51,13 +57,19 @@ namespace WebService
             EmailDAO dao = new EmailDAO(db);
             IDbConnection conn = db.GetConnection();
 
-            using (IDbTransaction tran = conn.BeginTransaction())
+            try
             {
-                dao.Delete(id, conn, tran);
-                Synchronize.GetSynchronize().Delete(username, id, "Email", conn, tran);
-                tran.Commit();
+                using (IDbTransaction tran = conn.BeginTransaction())
+                {
+                    dao.Delete(id, conn, tran);
+                    Synchronize.GetSynchronize().Delete(username, id, "Email", conn, tran);
+                    tran.Commit();
+                }
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
         }
 
         [WebMethod]
@@ -101,13 +113,19 @@ namespace WebService
             DataGridColumnSizeDAO dao = new DataGridColumnSizeDAO(db);
             IDbConnection conn = db.GetConnection();
 
-            using (IDbTransaction tran = conn.BeginTransaction())
+            try
             {
-                dao.Save(o, conn, tran);
-                Synchronize.GetSynchronize().Save(username, o, "DataGridColumnSize", conn, tran);
-                tran.Commit();
+                using (IDbTransaction tran = conn.BeginTransaction())
+                {
+                    dao.Save(o, conn, tran);
+                    Synchronize.GetSynchronize().Save(username, o, "DataGridColumnSize", conn, tran);
+                    tran.Commit();
+                }
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
 
             return o;
         }
@@ -120,13 +138,19 @@ namespace WebService
             DataGridColumnSizeDAO dao = new DataGridColumnSizeDAO(db);
             IDbConnection conn = db.GetConnection();
 
-            using (IDbTransaction tran = conn.BeginTransaction())
+            try
             {
-                dao.Delete(id, conn, tran);
-                Synchronize.GetSynchronize().Delete(username, id, "DataGridColumnSize", conn, tran);
-                tran.Commit();
+                using (IDbTransaction tran = conn.BeginTransaction())
+                {
+                    dao.Delete(id, conn, tran);
+                    Synchronize.GetSynchronize().Delete(username, id, "DataGridColumnSize", conn, tran);
+                    tran.Commit();
+                }
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
         }
 
         [WebMethod]

@@ -294,13 +294,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             RecordSecurityDAO dao = new RecordSecurityDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-        		dao.Delete(id, connection, transaction);
-            	Synchronize.GetSynchronize().Delete(username, id, "RecordSecurity", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+            		dao.Delete(id, connection, transaction);
+                	Synchronize.GetSynchronize().Delete(username, id, "RecordSecurity", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -340,13 +346,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             ISPDAO dao = new ISPDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-        		dao.Save(o, connection, transaction);
-            	Synchronize.GetSynchronize().Save(username, o, "ISP", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+            		dao.Save(o, connection, transaction);
+                	Synchronize.GetSynchronize().Save(username, o, "ISP", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
 
@@ -357,13 +369,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             ISPDAO dao = new ISPDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-        		dao.Delete(id, connection, transaction);
-            	Synchronize.GetSynchronize().Delete(username, id, "ISP", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+            		dao.Delete(id, connection, transaction);
+                	Synchronize.GetSynchronize().Delete(username, id, "ISP", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -403,13 +421,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             TienDichVuDAO dao = new TienDichVuDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-        		dao.Save(o, connection, transaction);
-            	Synchronize.GetSynchronize().Save(username, o, "TienDichVu", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+            		dao.Save(o, connection, transaction);
+                	Synchronize.GetSynchronize().Save(username, o, "TienDichVu", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
 
@@ -420,13 +444,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             TienDichVuDAO dao = new TienDichVuDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-        		dao.Delete(id, connection, transaction);
-            	Synchronize.GetSynchronize().Delete(username, id, "TienDichVu", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+            		dao.Delete(id, connection, transaction);
+                	Synchronize.GetSynchronize().Delete(username, id, "TienDichVu", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -466,13 +496,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             LoaiPLDAO dao = new LoaiPLDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-        		dao.Save(o, connection, transaction);
-            	Synchronize.GetSynchronize().Save(username, o, "LoaiPL", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+            		dao.Save(o, connection, transaction);
+                	Synchronize.GetSynchronize().Save(username, o, "LoaiPL", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
 
@@ -483,13 +519,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             LoaiPLDAO dao = new LoaiPLDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-        		dao.Delete(id, connection, transaction);
-            	Synchronize.GetSynchronize().Delete(username, id, "LoaiPL", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+            		dao.Delete(id, connection, transaction);
+                	Synchronize.GetSynchronize().Delete(username, id, "LoaiPL", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -529,13 +571,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             CoQuanDAO dao = new CoQuanDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-        		dao.Save(o, connection, transaction);
-            	Synchronize.GetSynchronize().Save(username, o, "CoQuan", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+            		dao.Save(o, connection, transaction);
+                	Synchronize.GetSynchronize().Save(username, o, "CoQuan", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
 
@@ -546,13 +594,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             CoQuanDAO dao = new CoQuanDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-        		dao.Delete(id, connection, transaction);
-            	Synchronize.GetSynchronize().Delete(username, id, "CoQuan", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+            		dao.Delete(id, connection, transaction);
+                	Synchronize.GetSynchronize().Delete(username, id, "CoQuan", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -592,13 +646,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             MauSacDAO dao = new MauSacDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-        		dao.Save(o, connection, transaction);
-            	Synchronize.GetSynchronize().Save(username, o, "MauSac", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+            		dao.Save(o, connection, transaction);
+                	Synchronize.GetSynchronize().Save(username, o, "MauSac", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
 
@@ -609,13 +669,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             MauSacDAO dao = new MauSacDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-        		dao.Delete(id, connection, transaction);
-            	Synchronize.GetSynchronize().Delete(username, id, "MauSac", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+            		dao.Delete(id, connection, transaction);
+                	Synchronize.GetSynchronize().Delete(username, id, "MauSac", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -655,13 +721,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             TinhTrangDonHangDAO dao = new TinhTrangDonHangDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-        		dao.Save(o, connection, transaction);
-            	Synchronize.GetSynchronize().Save(username, o, "TinhTrangDonHang", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+            		dao.Save(o, connection, transaction);
+                	Synchronize.GetSynchronize().Save(username, o, "TinhTrangDonHang", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
     }

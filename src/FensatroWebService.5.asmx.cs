@@ -21,13 +21,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             TinhTrangDonHangDAO dao = new TinhTrangDonHangDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Delete(id, connection, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "TinhTrangDonHang", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Delete(id, connection, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "TinhTrangDonHang", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -69,13 +75,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             ChucDanhDAO dao = new ChucDanhDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Save(o, connection, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "ChucDanh", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Save(o, connection, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "ChucDanh", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
 
@@ -86,13 +98,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             ChucDanhDAO dao = new ChucDanhDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Delete(id, connection, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "ChucDanh", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Delete(id, connection, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "ChucDanh", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -134,13 +152,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             LoaiDVKhacDAO dao = new LoaiDVKhacDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Save(o, connection, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "LoaiDVKhac", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Save(o, connection, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "LoaiDVKhac", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
 
@@ -151,13 +175,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             LoaiDVKhacDAO dao = new LoaiDVKhacDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Delete(id, connection, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "LoaiDVKhac", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Delete(id, connection, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "LoaiDVKhac", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -199,13 +229,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PLIMNDichVuDAO dao = new PLIMNDichVuDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Save(o, connection, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "PLIMNDichVu", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Save(o, connection, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "PLIMNDichVu", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
 
@@ -216,13 +252,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PLIMNDichVuDAO dao = new PLIMNDichVuDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Delete(id, connection, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "PLIMNDichVu", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Delete(id, connection, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "PLIMNDichVu", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -264,13 +306,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             List<SyncDetail> details = new List<SyncDetail>();
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                PrintPage_SaveDataSource(o, details, database, connection, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "PrintDataSource", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    PrintPage_SaveDataSource(o, details, database, connection, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "PrintDataSource", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
         
@@ -281,13 +329,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PrintDataSourceDAO dao = new PrintDataSourceDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Delete(id, connection, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "PrintDataSource", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Delete(id, connection, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "PrintDataSource", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -329,13 +383,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PrintItemDAO dao = new PrintItemDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Save(o, connection, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "PrintItem", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Save(o, connection, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "PrintItem", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
 
@@ -346,13 +406,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PrintItemDAO dao = new PrintItemDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Delete(id, connection, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "PrintItem", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Delete(id, connection, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "PrintItem", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -394,13 +460,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PrintPageDAO dao = new PrintPageDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Delete(id, connection, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "PrintPage", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Delete(id, connection, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "PrintPage", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -467,13 +539,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PrintParameterDAO dao = new PrintParameterDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Save(o, connection, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "PrintParameter", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Save(o, connection, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "PrintParameter", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
 
@@ -484,13 +562,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PrintParameterDAO dao = new PrintParameterDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Delete(id, connection, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "PrintParameter", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Delete(id, connection, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "PrintParameter", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -532,13 +616,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PrintServiceDAO dao = new PrintServiceDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Save(o, connection, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "PrintService", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Save(o, connection, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "PrintService", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
 
@@ -549,13 +639,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PrintServiceDAO dao = new PrintServiceDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Delete(id, connection, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "PrintService", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Delete(id, connection, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "PrintService", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -597,13 +693,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PrintTableDAO dao = new PrintTableDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Save(o, connection, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "PrintTable", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Save(o, connection, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "PrintTable", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
 
@@ -614,13 +716,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PrintTableDAO dao = new PrintTableDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Delete(id, connection, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "PrintTable", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Delete(id, connection, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "PrintTable", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]
@@ -662,13 +770,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PrintTableFieldDAO dao = new PrintTableFieldDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Save(o, connection, transaction);
-                Synchronize.GetSynchronize().Save(username, o, "PrintTableField", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Save(o, connection, transaction);
+                    Synchronize.GetSynchronize().Save(username, o, "PrintTableField", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
             return o;
         }
 
@@ -679,13 +793,19 @@ namespace WebService
             Security.CheckLogin(username, password);
             PrintTableFieldDAO dao = new PrintTableFieldDAO(database);
             IDbConnection connection = database.GetConnection();
-            using (IDbTransaction transaction = connection.BeginTransaction())
+            try
             {
-                dao.Delete(id, connection, transaction);
-                Synchronize.GetSynchronize().Delete(username, id, "PrintTableField", connection, transaction);
-                transaction.Commit();
+                using (IDbTransaction transaction = connection.BeginTransaction())
+                {
+                    dao.Delete(id, connection, transaction);
+                    Synchronize.GetSynchronize().Delete(username, id, "PrintTableField", connection, transaction);
+                    transaction.Commit();
+                }
             }
-            connection.Close();
+            finally
+            {
+                connection.Close();
+            }
         }
 
         [WebMethod]

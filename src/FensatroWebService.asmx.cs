@@ -127,9 +127,9 @@ namespace WebService
             finally
             {
                 if (ts != null) ts.Dispose();
+                con.Close();
             }
             
-            con.Close();
 
             return o;
         }
@@ -433,9 +433,9 @@ namespace WebService
             finally
             {
                 if (ts != null) ts.Dispose();
+                con.Close();
             }
 
-            con.Close();
             
 
             return o;
@@ -541,17 +541,21 @@ namespace WebService
 
             IDbConnection con = db.GetConnection();
 
-            using (IDbTransaction ts = con.BeginTransaction())
+            try
             {
-                dao.Save(o, con, ts);
+                using (IDbTransaction ts = con.BeginTransaction())
+                {
+                    dao.Save(o, con, ts);
 
-                Synchronize.GetSynchronize().Save(username, o, "ActionLog", con, ts);
+                    Synchronize.GetSynchronize().Save(username, o, "ActionLog", con, ts);
 
-                ts.Commit();
+                    ts.Commit();
+                }
             }
-
-
-            con.Close();
+            finally
+            {
+                con.Close();
+            }
 
             return o;
         }
@@ -567,16 +571,21 @@ namespace WebService
 
             IDbConnection con = db.GetConnection();
 
-            using (IDbTransaction ts = con.BeginTransaction())
+            try
             {
-                dao.Delete(id, con, ts);
-                Synchronize.GetSynchronize().Delete(username, id, "ActionLog", con, ts);
+                using (IDbTransaction ts = con.BeginTransaction())
+                {
+                    dao.Delete(id, con, ts);
+                    Synchronize.GetSynchronize().Delete(username, id, "ActionLog", con, ts);
 
-                ts.Commit();
+                    ts.Commit();
 
+                }
             }
-
-            con.Close();
+            finally
+            {
+                con.Close();
+            }
         }
 
         [WebMethod]

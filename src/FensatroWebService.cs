@@ -22,14 +22,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiCVDAO loaicv = new GALRIVAN.Fensatro.DAO.LoaiCVDAO(databaseLoaiCV);
             System.Data.IDbConnection dbconnect = databaseLoaiCV.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaicv.Save(o,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Save(username, o,"LoaiCV", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaicv.Save(o,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Save(username, o,"LoaiCV", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -39,14 +45,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiCVDAO loaicv = new GALRIVAN.Fensatro.DAO.LoaiCVDAO(databaseLoaiCV);
             System.Data.IDbConnection dbconnect = databaseLoaiCV.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaicv.Delete(id,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Delete(username, id,"LoaiCV", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaicv.Delete(id,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Delete(username, id,"LoaiCV", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.LoaiCV LoaiCV_Get(System.Guid id,string username, string password)
@@ -83,14 +95,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiDVDAO loaidv = new GALRIVAN.Fensatro.DAO.LoaiDVDAO(databaseLoaiDV);
             System.Data.IDbConnection dbconnect = databaseLoaiDV.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaidv.Save(o,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Save(username, o,"LoaiDV", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaidv.Save(o,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Save(username, o,"LoaiDV", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -100,14 +118,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiDVDAO loaidv = new GALRIVAN.Fensatro.DAO.LoaiDVDAO(databaseLoaiDV);
             System.Data.IDbConnection dbconnect = databaseLoaiDV.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaidv.Delete(id,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Delete(username, id,"LoaiDV", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaidv.Delete(id,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Delete(username, id,"LoaiDV", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.LoaiDV LoaiDV_Get(System.Guid id,string username, string password)
@@ -144,14 +168,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiDVCPlusDAO loaidvcplus = new GALRIVAN.Fensatro.DAO.LoaiDVCPlusDAO(databaseLoaiDVCPlus);
             System.Data.IDbConnection dbconnect = databaseLoaiDVCPlus.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaidvcplus.Save(o,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Save(username, o,"LoaiDVCPlus", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaidvcplus.Save(o,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Save(username, o,"LoaiDVCPlus", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -161,14 +191,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiDVCPlusDAO loaidvcplus = new GALRIVAN.Fensatro.DAO.LoaiDVCPlusDAO(databaseLoaiDVCPlus);
             System.Data.IDbConnection dbconnect = databaseLoaiDVCPlus.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaidvcplus.Delete(id,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Delete(username, id,"LoaiDVCPlus", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaidvcplus.Delete(id,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Delete(username, id,"LoaiDVCPlus", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.LoaiDVCPlus LoaiDVCPlus_Get(System.Guid id,string username, string password)
@@ -205,14 +241,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiDVIMNDAO loaidvimn = new GALRIVAN.Fensatro.DAO.LoaiDVIMNDAO(databaseLoaiDVIMN);
             System.Data.IDbConnection dbconnect = databaseLoaiDVIMN.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaidvimn.Save(o,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Save(username, o,"LoaiDVIMN", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaidvimn.Save(o,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Save(username, o,"LoaiDVIMN", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -222,14 +264,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiDVIMNDAO loaidvimn = new GALRIVAN.Fensatro.DAO.LoaiDVIMNDAO(databaseLoaiDVIMN);
             System.Data.IDbConnection dbconnect = databaseLoaiDVIMN.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaidvimn.Delete(id,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Delete(username, id,"LoaiDVIMN", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaidvimn.Delete(id,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Delete(username, id,"LoaiDVIMN", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.LoaiDVIMN LoaiDVIMN_Get(System.Guid id,string username, string password)
@@ -266,14 +314,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiEPIRBDAO loaiepirb = new GALRIVAN.Fensatro.DAO.LoaiEPIRBDAO(databaseLoaiEPIRB);
             System.Data.IDbConnection dbconnect = databaseLoaiEPIRB.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaiepirb.Save(o,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Save(username, o,"LoaiEPIRB", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaiepirb.Save(o,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Save(username, o,"LoaiEPIRB", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -283,14 +337,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiEPIRBDAO loaiepirb = new GALRIVAN.Fensatro.DAO.LoaiEPIRBDAO(databaseLoaiEPIRB);
             System.Data.IDbConnection dbconnect = databaseLoaiEPIRB.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaiepirb.Delete(id,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Delete(username, id,"LoaiEPIRB", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaiepirb.Delete(id,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Delete(username, id,"LoaiEPIRB", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.LoaiEPIRB LoaiEPIRB_Get(System.Guid id,string username, string password)
@@ -327,14 +387,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiKHDAO loaikh = new GALRIVAN.Fensatro.DAO.LoaiKHDAO(databaseLoaiKH);
             System.Data.IDbConnection dbconnect = databaseLoaiKH.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaikh.Save(o,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Save(username, o,"LoaiKH", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaikh.Save(o,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Save(username, o,"LoaiKH", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -344,14 +410,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiKHDAO loaikh = new GALRIVAN.Fensatro.DAO.LoaiKHDAO(databaseLoaiKH);
             System.Data.IDbConnection dbconnect = databaseLoaiKH.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaikh.Delete(id,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Delete(username, id,"LoaiKH", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaikh.Delete(id,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Delete(username, id,"LoaiKH", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.LoaiKH LoaiKH_Get(System.Guid id,string username, string password)
@@ -388,14 +460,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiPhuongTienDAO loaiphuongtien = new GALRIVAN.Fensatro.DAO.LoaiPhuongTienDAO(databaseLoaiPhuongTien);
             System.Data.IDbConnection dbconnect = databaseLoaiPhuongTien.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaiphuongtien.Save(o,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Save(username, o,"LoaiPhuongTien", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaiphuongtien.Save(o,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Save(username, o,"LoaiPhuongTien", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -405,14 +483,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiPhuongTienDAO loaiphuongtien = new GALRIVAN.Fensatro.DAO.LoaiPhuongTienDAO(databaseLoaiPhuongTien);
             System.Data.IDbConnection dbconnect = databaseLoaiPhuongTien.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaiphuongtien.Delete(id,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Delete(username, id,"LoaiPhuongTien", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaiphuongtien.Delete(id,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Delete(username, id,"LoaiPhuongTien", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.LoaiPhuongTien LoaiPhuongTien_Get(System.Guid id,string username, string password)
@@ -449,14 +533,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiTauDAO loaitau = new GALRIVAN.Fensatro.DAO.LoaiTauDAO(databaseLoaiTau);
             System.Data.IDbConnection dbconnect = databaseLoaiTau.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaitau.Save(o,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Save(username, o,"LoaiTau", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaitau.Save(o,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Save(username, o,"LoaiTau", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -466,14 +556,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiTauDAO loaitau = new GALRIVAN.Fensatro.DAO.LoaiTauDAO(databaseLoaiTau);
             System.Data.IDbConnection dbconnect = databaseLoaiTau.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaitau.Delete(id,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Delete(username, id,"LoaiTau", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaitau.Delete(id,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Delete(username, id,"LoaiTau", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.LoaiTau LoaiTau_Get(System.Guid id,string username, string password)
@@ -510,14 +606,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiThietBiDAO loaithietbi = new GALRIVAN.Fensatro.DAO.LoaiThietBiDAO(databaseLoaiThietBi);
             System.Data.IDbConnection dbconnect = databaseLoaiThietBi.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaithietbi.Save(o,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Save(username, o,"LoaiThietBi", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaithietbi.Save(o,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Save(username, o,"LoaiThietBi", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -527,14 +629,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LoaiThietBiDAO loaithietbi = new GALRIVAN.Fensatro.DAO.LoaiThietBiDAO(databaseLoaiThietBi);
             System.Data.IDbConnection dbconnect = databaseLoaiThietBi.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                loaithietbi.Delete(id,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Delete(username, id,"LoaiThietBi", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    loaithietbi.Delete(id,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Delete(username, id,"LoaiThietBi", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.LoaiThietBi LoaiThietBi_Get(System.Guid id,string username, string password)
@@ -571,14 +679,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LogDAO log = new GALRIVAN.Fensatro.DAO.LogDAO(databaseLog);
             System.Data.IDbConnection dbconnect = databaseLog.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                log.Save(o,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Save(username, o,"Log", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    log.Save(o,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Save(username, o,"Log", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -588,14 +702,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LogDAO log = new GALRIVAN.Fensatro.DAO.LogDAO(databaseLog);
             System.Data.IDbConnection dbconnect = databaseLog.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                log.Delete(id,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Delete(username, id,"Log", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    log.Delete(id,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Delete(username, id,"Log", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.Log Log_Get(System.Guid id,string username, string password)
@@ -632,14 +752,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LogErrorDAO logerror = new GALRIVAN.Fensatro.DAO.LogErrorDAO(databaseLogError);
             System.Data.IDbConnection dbconnect = databaseLogError.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                logerror.Save(o,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Save(username, o,"LogError", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    logerror.Save(o,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Save(username, o,"LogError", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
             return o;
         }
         [WebMethod]
@@ -649,14 +775,20 @@ namespace WebService
             Security.CheckLogin(username, password);
             GALRIVAN.Fensatro.DAO.LogErrorDAO logerror = new GALRIVAN.Fensatro.DAO.LogErrorDAO(databaseLogError);
             System.Data.IDbConnection dbconnect = databaseLogError.GetConnection();
-            using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+            try
             {
-                logerror.Delete(id,dbconnect,dbTransaction);
-                Synchronize sync = Synchronize.GetSynchronize();
-                sync.Delete(username, id,"LogError", dbconnect, dbTransaction);
-                dbTransaction.Commit();
+                using (IDbTransaction dbTransaction = dbconnect.BeginTransaction())
+                {
+                    logerror.Delete(id,dbconnect,dbTransaction);
+                    Synchronize sync = Synchronize.GetSynchronize();
+                    sync.Delete(username, id,"LogError", dbconnect, dbTransaction);
+                    dbTransaction.Commit();
+                }
             }
-            dbconnect.Close();
+            finally
+            {
+                dbconnect.Close();
+            }
         }
         [WebMethod]
         public GALRIVAN.Fensatro.Entities.LogError LogError_Get(System.Guid id,string username, string password)

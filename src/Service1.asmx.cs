@@ -29,25 +29,31 @@ namespace WebService
             var conn = database.GetConnection();
 
             List<SyncDetail> lstSyncDetail = new List<SyncDetail>();
-            using (var tran = conn.BeginTransaction())
+            try
             {
-                khDAO.Save(o, conn, tran);
-                lstSyncDetail.Add(new SyncDetail { IDRow = o.Id, UpdateTable = "KhachHang", UpdateType = 1, Record = o });
-                foreach (var nlh in lsNguoiLH)
+                using (var tran = conn.BeginTransaction())
                 {
-                    nlh.IDKhachHang = o.Id;
-                    nlhDAO.Save(nlh, conn, tran);
-                    lstSyncDetail.Add(new SyncDetail { IDRow = nlh.Id, UpdateTable = "NguoiLienHe", UpdateType = 1 });
+                    khDAO.Save(o, conn, tran);
+                    lstSyncDetail.Add(new SyncDetail { IDRow = o.Id, UpdateTable = "KhachHang", UpdateType = 1, Record = o });
+                    foreach (var nlh in lsNguoiLH)
+                    {
+                        nlh.IDKhachHang = o.Id;
+                        nlhDAO.Save(nlh, conn, tran);
+                        lstSyncDetail.Add(new SyncDetail { IDRow = nlh.Id, UpdateTable = "NguoiLienHe", UpdateType = 1 });
+                    }
+                    foreach (var id in lsDeletedNguoiLienHe)
+                    {
+                        nlhDAO.Delete(id, conn, tran);
+                        lstSyncDetail.Add(new SyncDetail { IDRow = id, UpdateTable = "NguoiLienHe", UpdateType = 2 });
+                    }
+                    Synchronize.GetSynchronize().Save(username, lstSyncDetail, conn, tran);
+                    tran.Commit();
                 }
-                foreach (var id in lsDeletedNguoiLienHe)
-                {
-                    nlhDAO.Delete(id, conn, tran);
-                    lstSyncDetail.Add(new SyncDetail { IDRow = id, UpdateTable = "NguoiLienHe", UpdateType = 2 });
-                }
-                Synchronize.GetSynchronize().Save(username, lstSyncDetail, conn, tran);
-                tran.Commit();
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
             return o;
         }
 
@@ -59,13 +65,19 @@ namespace WebService
             KhachHangDAO khDAO = new KhachHangDAO(database);
 
             var conn = database.GetConnection();
-            using (var tran = conn.BeginTransaction())
+            try
             {
-                khDAO.Delete(id, conn, tran);
-                Synchronize.GetSynchronize().Delete(username, id, "KhachHang", conn, tran);
-                tran.Commit();
+                using (var tran = conn.BeginTransaction())
+                {
+                    khDAO.Delete(id, conn, tran);
+                    Synchronize.GetSynchronize().Delete(username, id, "KhachHang", conn, tran);
+                    tran.Commit();
+                }
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
         }
 
         [WebMethod]        
@@ -147,84 +159,90 @@ namespace WebService
             LoaiDV l = loaiDV.Get(hd.IDLoaiDV);
 
             var conn = database.GetConnection();
-            using (var tran = conn.BeginTransaction())
+            try
             {
-                hopDongp.Delete(id, conn, tran);
-
-                if (l.TablePhuLuc == "PLIMN")
+                using (var tran = conn.BeginTransaction())
                 {
-                    PLIMNDAO temp = new PLIMNDAO(database);
-                    var pl = temp.SelectDynamic(string.Format("IDHopDong='{0}'", id), "", conn, tran).Tables[0];
-                    if (pl.Rows.Count > 0)
+                    hopDongp.Delete(id, conn, tran);
+
+                    if (l.TablePhuLuc == "PLIMN")
                     {
+                        PLIMNDAO temp = new PLIMNDAO(database);
+                        var pl = temp.SelectDynamic(string.Format("IDHopDong='{0}'", id), "", conn, tran).Tables[0];
+                        if (pl.Rows.Count > 0)
+                        {
+                            temp.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
+
+                            PLIMNDichVuDAO plimnDV = new PLIMNDichVuDAO(database);
+                            plimnDV.DeleteDynamic(string.Format("IDPLIMN='{0}'", pl.Rows[0]["IDPLIMN"]), conn, tran);
+                        }
+                    }
+                    else if (l.TablePhuLuc == "PLMMSI")
+                    {
+                        PLMMSIDAO temp = new PLMMSIDAO(database);
                         temp.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
-
-                        PLIMNDichVuDAO plimnDV = new PLIMNDichVuDAO(database);
-                        plimnDV.DeleteDynamic(string.Format("IDPLIMN='{0}'", pl.Rows[0]["IDPLIMN"]), conn, tran);
                     }
-                }
-                else if (l.TablePhuLuc == "PLMMSI")
-                {
-                    PLMMSIDAO temp = new PLMMSIDAO(database);
-                    temp.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
-                }
-                else if (l.TablePhuLuc == "PLKyThuat")
-                {
-                    PLKyThuatDAO temp = new PLKyThuatDAO(database);
-                    var pl = temp.SelectDynamic(string.Format("IDHopDong='{0}'", id), "");
-                    if (pl.Tables[0].Rows.Count > 0)
+                    else if (l.TablePhuLuc == "PLKyThuat")
                     {
-                        Guid id1 = (Guid)pl.Tables[0].Rows[0]["IDPLKyThuat"];
-                        temp.Delete(id1, conn, tran);
+                        PLKyThuatDAO temp = new PLKyThuatDAO(database);
+                        var pl = temp.SelectDynamic(string.Format("IDHopDong='{0}'", id), "");
+                        if (pl.Tables[0].Rows.Count > 0)
+                        {
+                            Guid id1 = (Guid)pl.Tables[0].Rows[0]["IDPLKyThuat"];
+                            temp.Delete(id1, conn, tran);
+                        }
+                        // The devices hold the contract's id (PLKyThuat_Save).
+                        PLKyThuatThietBiDAO temp1 = new PLKyThuatThietBiDAO(database);
+                        temp1.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
                     }
-                    // The devices hold the contract's id (PLKyThuat_Save).
-                    PLKyThuatThietBiDAO temp1 = new PLKyThuatThietBiDAO(database);
-                    temp1.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
-                }
-                else if (l.TablePhuLuc == "PLKhac")
-                {
-                    PLKhacDAO temp = new PLKhacDAO(database);
-                    temp.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
-                }
-                else if (l.TablePhuLuc == "PLVT02")
-                {
-                    PLVT02DAO temp = new PLVT02DAO(database);
-                    temp.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
-                }
-                else
-                {
-                    //Cplus
-                    PLCplusDAO plCplus = new PLCplusDAO(database);
-                    var dt = plCplus.SelectDynamic(string.Format("IDHopDong='{0}'", id), "", conn, tran).Tables[0];
-                    plCplus.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
-                    PLCPlusAccountDAO plCplusAccount = new PLCPlusAccountDAO(database);
-                    foreach (DataRow row in dt.Rows)
+                    else if (l.TablePhuLuc == "PLKhac")
                     {
-                        plCplusAccount.DeleteDynamic(string.Format("IDPLCplus='{0}'", row["IDPLCplus"]), conn, tran);
+                        PLKhacDAO temp = new PLKhacDAO(database);
+                        temp.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
                     }
-                    //VTDHangHai
-                    PLVTDHangHaiDAO plVTDHangHai = new PLVTDHangHaiDAO(database);
-                    var dt1 = plVTDHangHai.SelectDynamic(string.Format("IDHopDong='{0}'", id), "", conn, tran).Tables[0];
-                    plVTDHangHai.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
-                    PLVTDHangHaiThueBaoDAO plVTDHangHaiThueBao = new PLVTDHangHaiThueBaoDAO(database);
-                    foreach (DataRow row in dt1.Rows)
+                    else if (l.TablePhuLuc == "PLVT02")
                     {
-                        plVTDHangHaiThueBao.DeleteDynamic(string.Format("IDPLVTDHangHai='{0}'", row["IDPLVTDHangHai"]), conn, tran);
+                        PLVT02DAO temp = new PLVT02DAO(database);
+                        temp.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
                     }
-                    //Inmarsat
-                    PLInmarsatDAO plInmarsat = new PLInmarsatDAO(database);
-                    var dt2 = plInmarsat.SelectDynamic(string.Format("IDHopDong='{0}'", id), "", conn, tran).Tables[0];
-                    plInmarsat.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
-                    PLInmarsatIMNDAO plInmarsatIMN = new PLInmarsatIMNDAO(database);
-                    foreach (DataRow row in dt2.Rows)
+                    else
                     {
-                        plInmarsatIMN.DeleteDynamic(string.Format("IDPLInmarsat='{0}'", row["IDPLInmarsat"]), conn, tran);
+                        //Cplus
+                        PLCplusDAO plCplus = new PLCplusDAO(database);
+                        var dt = plCplus.SelectDynamic(string.Format("IDHopDong='{0}'", id), "", conn, tran).Tables[0];
+                        plCplus.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
+                        PLCPlusAccountDAO plCplusAccount = new PLCPlusAccountDAO(database);
+                        foreach (DataRow row in dt.Rows)
+                        {
+                            plCplusAccount.DeleteDynamic(string.Format("IDPLCplus='{0}'", row["IDPLCplus"]), conn, tran);
+                        }
+                        //VTDHangHai
+                        PLVTDHangHaiDAO plVTDHangHai = new PLVTDHangHaiDAO(database);
+                        var dt1 = plVTDHangHai.SelectDynamic(string.Format("IDHopDong='{0}'", id), "", conn, tran).Tables[0];
+                        plVTDHangHai.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
+                        PLVTDHangHaiThueBaoDAO plVTDHangHaiThueBao = new PLVTDHangHaiThueBaoDAO(database);
+                        foreach (DataRow row in dt1.Rows)
+                        {
+                            plVTDHangHaiThueBao.DeleteDynamic(string.Format("IDPLVTDHangHai='{0}'", row["IDPLVTDHangHai"]), conn, tran);
+                        }
+                        //Inmarsat
+                        PLInmarsatDAO plInmarsat = new PLInmarsatDAO(database);
+                        var dt2 = plInmarsat.SelectDynamic(string.Format("IDHopDong='{0}'", id), "", conn, tran).Tables[0];
+                        plInmarsat.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
+                        PLInmarsatIMNDAO plInmarsatIMN = new PLInmarsatIMNDAO(database);
+                        foreach (DataRow row in dt2.Rows)
+                        {
+                            plInmarsatIMN.DeleteDynamic(string.Format("IDPLInmarsat='{0}'", row["IDPLInmarsat"]), conn, tran);
+                        }
                     }
+                    Synchronize.GetSynchronize().Delete(username, id, "HopDong", conn, tran);
+                    tran.Commit();
                 }
-                Synchronize.GetSynchronize().Delete(username, id, "HopDong", conn, tran);
-                tran.Commit();
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
         }
 
         private void UpdateMotaData(DataTable dt, string username, string password)

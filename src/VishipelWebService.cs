@@ -289,9 +289,9 @@ namespace WebService
             {
                 if (trans != null)
                     trans.Dispose();
+                conn.Close();
             }
 
-            conn.Close();
             return hd;
         }
 
@@ -364,8 +364,8 @@ namespace WebService
             {
                 if (trans != null)
                     trans.Dispose();
+                conn.Close();
             }
-            conn.Close();
 
             return hd;
         }
@@ -464,9 +464,9 @@ namespace WebService
             {
                 if (trans != null)
                     trans.Dispose();
+                conn.Close();
             }
 
-            conn.Close();
         }
 
         [WebMethod]
@@ -496,15 +496,21 @@ namespace WebService
             Security.CheckLogin(username, password);
             LogDAO dao = new LogDAO(db);
             IDbConnection conn = db.GetConnection();
-            dao.Save(new Log()
+            try
             {
-                Table = table,
-                IDRow = id,
-                IDNguoiUpdate = Common.ParseGuid(IDNguoiDung),
-                NgayUpdate = DateTime.Now,
-                Username = username
-            }, conn, null);
-            conn.Close();
+                dao.Save(new Log()
+                {
+                    Table = table,
+                    IDRow = id,
+                    IDNguoiUpdate = Common.ParseGuid(IDNguoiDung),
+                    NgayUpdate = DateTime.Now,
+                    Username = username
+                }, conn, null);
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         /// <summary>
@@ -582,8 +588,8 @@ namespace WebService
                 if (trans != null)
                     trans.Dispose();
                 Synchronize.IDUser = Guid.Empty;
+                conn.Close();
             }
-            conn.Close();
             return o;
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using GALRIVAN.Fensatro.Entities;
 using WebService;
 
 namespace WebService.Tests
@@ -20,6 +21,16 @@ namespace WebService.Tests
         public static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        /// <summary>
+        /// The test database user's open connections, as the server counts them (the pool's idle
+        /// ones too: a leak shows once more connections leak than the pool holds idle).
+        /// </summary>
+        public static int Connections(FensatroWebService ws)
+        {
+            PrintDataSource count = new PrintDataSource { SQL = "SELECT COUNT(*) FROM information_schema.PROCESSLIST WHERE USER = 'fensatro_test'" };
+            return Convert.ToInt32(ws.Genenral_ExecuteDataSet(count, Admin, Password).Tables[0].Rows[0][0]);
         }
 
         public static DataSet Permissions(params Guid[] ids)

@@ -33,6 +33,15 @@ namespace WebService.Tests
         }
 
         [Fact]
+        public void FailedSaveReleasesItsConnection()
+        {
+            int before = Service.Connections(ws);
+            for (int i = 0; i < 5; i++)
+                Assert.ThrowsAny<Exception>(() => ws.ChucVu_Save(new ChucVu { TenChucVu = new string('x', 300) }, Service.Admin, Service.Password));
+            Assert.Equal(before, Service.Connections(ws));
+        }
+
+        [Fact]
         public void RecordWithReferenceAndDateRoundTrips()
         {
             Site site = ws.Site_Save(new Site { TenSite = Service.Unique("Site ") }, Service.Admin, Service.Password);

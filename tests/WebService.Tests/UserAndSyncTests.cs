@@ -42,7 +42,10 @@ namespace WebService.Tests
             User other = ws.User_Save(new User { Username = Service.Unique("other") }, Service.Permissions(), Service.Admin, Service.Password);
 
             string name = Service.Unique("target");
-            Assert.ThrowsAny<Exception>(() => ws.User_Save(new User { Username = name }, Service.Permissions(held.Id, lacked.Id), editor, Service.Password));
+            int connections = Service.Connections(ws);
+            for (int i = 0; i < 5; i++)
+                Assert.ThrowsAny<Exception>(() => ws.User_Save(new User { Username = name }, Service.Permissions(held.Id, lacked.Id), editor, Service.Password));
+            Assert.Equal(connections, Service.Connections(ws));
             Assert.Empty(ws.User_SelectDynamic("Username='" + name + "'", "", Service.Admin, Service.Password).Tables[0].Rows);
             ChucVu cv = ws.ChucVu_Save(new ChucVu { TenChucVu = "Thủ quỹ" }, other.Username, Service.Password);
             Assert.Equal(other.Id, (Guid)ws.Log_Read("ChucVu", cv.Id, Service.Admin, Service.Password).Tables[0].Rows[0]["IDNguoiUpdate"]);
