@@ -121,7 +121,7 @@ namespace WebService
 
                         lsSyncDetail.Add(new SyncDetail()
                         {
-                            UpdateTable = "PLCplus",
+                            UpdateTable = "PLCPlusAccount",
                             UpdateType = Synchronize.DeleteDynamicType,
                             WhereCondition = string.Format("IDPLCplus='{0}'", dr["IDPLCplus"])
                         });
@@ -197,7 +197,7 @@ namespace WebService
                         });
                         lsSyncDetail.Add(new SyncDetail()
                         {
-                            UpdateTable = "PLInmarsat",
+                            UpdateTable = "PLInmarsatIMN",
                             UpdateType = Synchronize.DeleteDynamicType,
                             WhereCondition = string.Format("IDPLInmarsat='{0}'", dr["IDPLInmarsat"])
                         });
@@ -274,7 +274,7 @@ namespace WebService
                         });
                         lsSyncDetail.Add(new SyncDetail()
                         {
-                            UpdateTable = "PLVTDHangHai",
+                            UpdateTable = "PLVTDHangHaiThueBao",
                             UpdateType = Synchronize.DeleteDynamicType,
                             WhereCondition = string.Format("IDPLVTDHangHai='{0}'", dr["IDPLVTDHangHai"])
                         });

@@ -107,6 +107,34 @@ namespace WebService.Tests
         }
 
         [Fact]
+        public void DeletedAnnexesQueueTheDeletionOfTheirChildRows()
+        {
+            PLCplus cplus; PLInmarsat inmarsat; PLVTDHangHai vtd;
+            HopDong hd = SaveVtd(Contract(Loai(Vtd)), out cplus, out inmarsat, out vtd);
+            DataSet ds = new DataSet();
+            foreach (var annex in new[] { Tuple.Create("PLCplus", cplus.Id), Tuple.Create("PLInmarsat", inmarsat.Id), Tuple.Create("PLVTDHangHai", vtd.Id) })
+            {
+                DataTable dt = ds.Tables.Add(annex.Item1 + "Deleted");
+                dt.Columns.Add("ID" + annex.Item1, typeof(Guid));
+                dt.Rows.Add(annex.Item2);
+            }
+            Site branch = ws.Site_Save(new Site { TenSite = "Chi nhánh", WebSevice = "http://b1/ws.asmx" }, Service.Admin, Service.Password);
+            Synchronize.o = null;
+            try
+            {
+                ws.PLVTHangHai_Save(hd, ds, null, null, null, Service.Admin, Service.Password);
+                DataRow sync = ws.Sync_SelectDynamic(string.Format("IDSite='{0}'", branch.Id), "", Service.Admin, Service.Password).Tables[0].Rows.Cast<DataRow>().Single();
+                DataTable details = ws.SyncDetail_SelectDynamic(string.Format("IDSync='{0}' AND UpdateType=3", sync["IDSync"]), "InOrder", Service.Admin, Service.Password).Tables[0];
+                Assert.Equal(new[] { "PLCPlusAccount", "PLInmarsatIMN", "PLVTDHangHaiThueBao" }, details.Rows.Cast<DataRow>().Select(r => r["UpdateTable"]));
+            }
+            finally
+            {
+                ws.Site_Delete(branch.Id, Service.Admin, Service.Password);
+                Synchronize.o = null;
+            }
+        }
+
+        [Fact]
         public void DeleteLeavesNoAnnexOrChildRow()
         {
             HopDong kt = ws.PLKyThuat_Save(Contract(Loai("PLKyThuat")), new List<PLKyThuatThietBi> { new PLKyThuatThietBi() }, none, Service.Admin, Service.Password);
