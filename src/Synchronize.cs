@@ -221,7 +221,7 @@ namespace WebService
         {
             IDatabase db = DatabaseFactory.GetDatabase();
             RecordSecurityDAO securityDAO = new RecordSecurityDAO(db);
-            DataTable dt = securityDAO.SelectDynamic(string.Format("RSIDRow='{0}' AND RSTable='{1}'", o.IDRecord, o.DataTable), "").Tables[0];
+            DataTable dt = securityDAO.SelectDynamic(string.Format("RSIDRow='{0}' AND RSTable='{1}'", o.IDRecord, o.DataTable), "", con, ts).Tables[0];
             RecordSecurity rs;
             // An existing security row keeps its owning group and only changes its level. A new
             // row takes the editor's group.
