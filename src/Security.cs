@@ -60,7 +60,8 @@ namespace WebService
 
         public static void SecurityFilter(DataSet ds, string username)
         {
-            User u = GetUser(username);
+            // A username that no user has filters as a user with no group.
+            User u = GetUser(username) ?? new User();
             foreach (DataTable table in ds.Tables)
             {
                 // Tables missing either security column are left untouched.
