@@ -507,7 +507,7 @@ namespace WebService
             if (dtOld.Rows.Count > 2)
             {
                 dt = new DataTable();
-                dtOld.TableName = "DSFensatro";
+                dt.TableName = "DSFensatro";
                 dt.Columns.Add("FensatroNguoiDD", typeof(string));
                 dt.Columns.Add("FensatroNguoiDDChucVu", typeof(string));
                 dt.Columns.Add("FensatroTaiKhoanNH", typeof(string));
