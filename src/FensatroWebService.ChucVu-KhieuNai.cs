@@ -210,7 +210,7 @@ namespace WebService
                     foreach (Guid item in ls)
                     {
                         dao.Delete(item, cnn, transaction);
-                        clDel.Add(new SyncDetail() { IDRow = item, UpdateTable = "CongViec", UpdateType = 2 });
+                        clDel.Add(new SyncDetail() { IDRow = item, UpdateTable = "CongViec", UpdateType = Synchronize.DeleteType });
                     }
                     Synchronize.GetSynchronize().Save(username, clDel, cnn, transaction);
                     transaction.Commit();

@@ -34,17 +34,17 @@ namespace WebService
                 using (var tran = conn.BeginTransaction())
                 {
                     khDAO.Save(o, conn, tran);
-                    lstSyncDetail.Add(new SyncDetail { IDRow = o.Id, UpdateTable = "KhachHang", UpdateType = 1, Record = o });
+                    lstSyncDetail.Add(new SyncDetail { IDRow = o.Id, UpdateTable = "KhachHang", UpdateType = Synchronize.InsertUpdateType, Record = o });
                     foreach (var nlh in lsNguoiLH)
                     {
                         nlh.IDKhachHang = o.Id;
                         nlhDAO.Save(nlh, conn, tran);
-                        lstSyncDetail.Add(new SyncDetail { IDRow = nlh.Id, UpdateTable = "NguoiLienHe", UpdateType = 1 });
+                        lstSyncDetail.Add(new SyncDetail { IDRow = nlh.Id, UpdateTable = "NguoiLienHe", UpdateType = Synchronize.InsertUpdateType });
                     }
                     foreach (var id in lsDeletedNguoiLienHe)
                     {
                         nlhDAO.Delete(id, conn, tran);
-                        lstSyncDetail.Add(new SyncDetail { IDRow = id, UpdateTable = "NguoiLienHe", UpdateType = 2 });
+                        lstSyncDetail.Add(new SyncDetail { IDRow = id, UpdateTable = "NguoiLienHe", UpdateType = Synchronize.DeleteType });
                     }
                     Synchronize.GetSynchronize().Save(username, lstSyncDetail, conn, tran);
                     tran.Commit();

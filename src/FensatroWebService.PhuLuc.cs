@@ -91,19 +91,19 @@ namespace WebService
                 imnDAO.Save(imn, conn, trans);
 
                 List<SyncDetail> lsSyncSource = new List<SyncDetail>();
-                lsSyncSource.Add(new SyncDetail { IDRow = hd.Id, UpdateTable = "HopDong", UpdateType = 1, Record = hd });
-                lsSyncSource.Add(new SyncDetail { IDRow = imn.Id, UpdateTable = "PLIMN", UpdateType = 1 });
+                lsSyncSource.Add(new SyncDetail { IDRow = hd.Id, UpdateTable = "HopDong", UpdateType = Synchronize.InsertUpdateType, Record = hd });
+                lsSyncSource.Add(new SyncDetail { IDRow = imn.Id, UpdateTable = "PLIMN", UpdateType = Synchronize.InsertUpdateType });
                 foreach (PLIMNDichVu plkhacct in lsPLIMNDichVu)
                 {
                     plkhacct.IDPLIMN = imn.Id;
                     imndichvuDAO.Save(plkhacct, conn, trans);
-                    lsSyncSource.Add(new SyncDetail { IDRow = plkhacct.Id, UpdateTable = "PLIMNDichVu", UpdateType = 1 });
+                    lsSyncSource.Add(new SyncDetail { IDRow = plkhacct.Id, UpdateTable = "PLIMNDichVu", UpdateType = Synchronize.InsertUpdateType });
                 }
 
                 foreach (Guid idDel in lsDeleted)
                 {
                     imndichvuDAO.Delete(idDel, conn, trans);
-                    lsSyncSource.Add(new SyncDetail { IDRow = idDel, UpdateTable = "PLIMNDichVu", UpdateType = 2 });
+                    lsSyncSource.Add(new SyncDetail { IDRow = idDel, UpdateTable = "PLIMNDichVu", UpdateType = Synchronize.DeleteType });
                 }
                 Synchronize.GetSynchronize().Save(username, lsSyncSource, conn, trans);
 
@@ -150,8 +150,8 @@ namespace WebService
                 plkhacDAO.Save(pl, conn, trans);
 
                 List<SyncDetail> lsSyncSource = new List<SyncDetail>();
-                lsSyncSource.Add(new SyncDetail { IDRow = hd.Id, UpdateTable = "HopDong", UpdateType = 1, Record = hd });
-                lsSyncSource.Add(new SyncDetail { IDRow = pl.Id, UpdateTable = "PLKhac", UpdateType = 1 });
+                lsSyncSource.Add(new SyncDetail { IDRow = hd.Id, UpdateTable = "HopDong", UpdateType = Synchronize.InsertUpdateType, Record = hd });
+                lsSyncSource.Add(new SyncDetail { IDRow = pl.Id, UpdateTable = "PLKhac", UpdateType = Synchronize.InsertUpdateType });
                 Synchronize.GetSynchronize().Save(username, lsSyncSource, conn, trans);
 
                 trans.Commit();
@@ -207,14 +207,14 @@ namespace WebService
                 }
 
                 List<SyncDetail> lsSyncSource = new List<SyncDetail>();
-                lsSyncSource.Add(new SyncDetail { IDRow = hd.Id, UpdateTable = "HopDong", UpdateType = 1, Record = hd });
+                lsSyncSource.Add(new SyncDetail { IDRow = hd.Id, UpdateTable = "HopDong", UpdateType = Synchronize.InsertUpdateType, Record = hd });
                 foreach (PLKyThuatThietBi plkt in lsKTTB)
                 {
-                    lsSyncSource.Add(new SyncDetail { IDRow = plkt.Id, UpdateTable = "PLKyThuatThietBi", UpdateType = 1 });
+                    lsSyncSource.Add(new SyncDetail { IDRow = plkt.Id, UpdateTable = "PLKyThuatThietBi", UpdateType = Synchronize.InsertUpdateType });
                 }
                 foreach (Guid idDel in lsDeleted)
                 {
-                    lsSyncSource.Add(new SyncDetail { IDRow = idDel, UpdateTable = "PLKyThuatThietBi", UpdateType = 2 });
+                    lsSyncSource.Add(new SyncDetail { IDRow = idDel, UpdateTable = "PLKyThuatThietBi", UpdateType = Synchronize.DeleteType });
                 }
                 Synchronize.GetSynchronize().Save(username, lsSyncSource, conn, trans);
 

@@ -93,9 +93,9 @@ namespace WebService
                 dao.Save(o, con, ts);
                 #region Sync
                 {
-                    lsSyncDetail.Add(new SyncDetail() { IDRow = o.Id, UpdateTable = "GroupUser", UpdateType = 1, Record=o });
+                    lsSyncDetail.Add(new SyncDetail() { IDRow = o.Id, UpdateTable = "GroupUser", UpdateType = Synchronize.InsertUpdateType, Record=o });
                     dao_per.DeleteDynamic(string.Format("IDGroupUser='{0}'",o.Id),con,ts);
-                    lsSyncDetail.Add(new SyncDetail() { WhereCondition = string.Format("IDGroupUser='{0}'", o.Id), UpdateTable = "GroupUserPermission", UpdateType = 3 });
+                    lsSyncDetail.Add(new SyncDetail() { WhereCondition = string.Format("IDGroupUser='{0}'", o.Id), UpdateTable = "GroupUserPermission", UpdateType = Synchronize.DeleteDynamicType });
 
                 }
                 #endregion
@@ -114,7 +114,7 @@ namespace WebService
                     dao_per.Save(per, con, ts);
                     #region Sync
                     {
-                        lsSyncDetail.Add(new SyncDetail() { IDRow = per.Id, UpdateTable = "GroupUserPermission", UpdateType = 1 });
+                        lsSyncDetail.Add(new SyncDetail() { IDRow = per.Id, UpdateTable = "GroupUserPermission", UpdateType = Synchronize.InsertUpdateType });
 
                     }
                     #endregion
@@ -258,7 +258,7 @@ namespace WebService
             pdsDA.Save(dataSource, con, ts);
             #region Sync
             {
-                lsSyncDetail.Add(new SyncDetail() { IDRow = dataSource.Id, UpdateTable = "PrintDataSource", UpdateType = 1 });
+                lsSyncDetail.Add(new SyncDetail() { IDRow = dataSource.Id, UpdateTable = "PrintDataSource", UpdateType = Synchronize.InsertUpdateType });
 
             }
             #endregion
@@ -269,7 +269,7 @@ namespace WebService
                 ppDA.Save(item, con, ts);
                 #region Sync
                 {
-                    lsSyncDetail.Add(new SyncDetail() { IDRow = item.Id, UpdateTable = "PrintParameter", UpdateType = 1 });
+                    lsSyncDetail.Add(new SyncDetail() { IDRow = item.Id, UpdateTable = "PrintParameter", UpdateType = Synchronize.InsertUpdateType });
                 }
                 #endregion
             }
@@ -283,14 +283,14 @@ namespace WebService
             pdsDA.Delete(id, con, ts);
             #region Sync
             {
-                lsSyncDetail.Add(new SyncDetail() { IDRow = id, UpdateTable = "PrintDataSource", UpdateType = 2 });
+                lsSyncDetail.Add(new SyncDetail() { IDRow = id, UpdateTable = "PrintDataSource", UpdateType = Synchronize.DeleteType });
 
             }
             #endregion
             ppDA.DeleteDynamic(string.Format("IDPrintDataSource='{0}'",id), con, ts);
             #region Sync
             {
-                lsSyncDetail.Add(new SyncDetail() { WhereCondition = string.Format("IDPrintDataSource='{0}'", id), UpdateTable = "PrintParameter", UpdateType = 3 });
+                lsSyncDetail.Add(new SyncDetail() { WhereCondition = string.Format("IDPrintDataSource='{0}'", id), UpdateTable = "PrintParameter", UpdateType = Synchronize.DeleteDynamicType });
 
             }
             #endregion
@@ -333,7 +333,7 @@ namespace WebService
 
                 #region Sync
                 {
-                    lsSyncDetail.Add(new SyncDetail() { IDRow = o.Id, UpdateTable = "PrintPage", UpdateType = 1, Record=o });
+                    lsSyncDetail.Add(new SyncDetail() { IDRow = o.Id, UpdateTable = "PrintPage", UpdateType = Synchronize.InsertUpdateType, Record=o });
                 }
                 #endregion
 
@@ -347,7 +347,7 @@ namespace WebService
                     piDA.Delete(item.Id, con, ts);
                     #region Sync
                     {
-                        lsSyncDetail.Add(new SyncDetail() { IDRow = item.Id, UpdateTable = "PrintItem", UpdateType = 2 });
+                        lsSyncDetail.Add(new SyncDetail() { IDRow = item.Id, UpdateTable = "PrintItem", UpdateType = Synchronize.DeleteType });
                     }
                     #endregion
                     if (item.IDPrintDataSource != Guid.Empty)
@@ -363,7 +363,7 @@ namespace WebService
                     ptbDA.Delete(tb.Id, con, ts);
                     #region Sync
                     {
-                        lsSyncDetail.Add(new SyncDetail() { IDRow = tb.Id, UpdateTable = "PrintTable", UpdateType = 2 });
+                        lsSyncDetail.Add(new SyncDetail() { IDRow = tb.Id, UpdateTable = "PrintTable", UpdateType = Synchronize.DeleteType });
                     }
                     #endregion
                     if (tb.IDPrintDataSource != Guid.Empty)//xoa datasource cũ
@@ -373,7 +373,7 @@ namespace WebService
                     ptfDA.DeleteDynamic(string.Format("IDPrintTable='{0}'", tb.Id), con, ts);
                     #region Sync
                     {
-                        lsSyncDetail.Add(new SyncDetail() { WhereCondition = string.Format("IDPrintTable='{0}'", tb.Id), UpdateTable = "PrintTableField", UpdateType = 3 });
+                        lsSyncDetail.Add(new SyncDetail() { WhereCondition = string.Format("IDPrintTable='{0}'", tb.Id), UpdateTable = "PrintTableField", UpdateType = Synchronize.DeleteDynamicType });
                     }
                     #endregion
                 }
@@ -391,7 +391,7 @@ namespace WebService
                     piDA.Save(item, con, ts);
                     #region Sync
                     {
-                        lsSyncDetail.Add(new SyncDetail() { IDRow = item.Id, UpdateTable = "PrintItem", UpdateType = 1});
+                        lsSyncDetail.Add(new SyncDetail() { IDRow = item.Id, UpdateTable = "PrintItem", UpdateType = Synchronize.InsertUpdateType});
                     }
                     #endregion
                 }
@@ -409,7 +409,7 @@ namespace WebService
                     ptbDA.Save(tb, con, ts);
                     #region Sync
                     {
-                        lsSyncDetail.Add(new SyncDetail() { IDRow = tb.Id, UpdateTable = "PrintTable", UpdateType = 1 });
+                        lsSyncDetail.Add(new SyncDetail() { IDRow = tb.Id, UpdateTable = "PrintTable", UpdateType = Synchronize.InsertUpdateType });
                     }
                     #endregion
 
@@ -419,7 +419,7 @@ namespace WebService
                         ptfDA.Save(field, con, ts);
                         #region Sync
                         {
-                            lsSyncDetail.Add(new SyncDetail() { IDRow = field.Id, UpdateTable = "PrintTableField", UpdateType = 1});
+                            lsSyncDetail.Add(new SyncDetail() { IDRow = field.Id, UpdateTable = "PrintTableField", UpdateType = Synchronize.InsertUpdateType});
                         }
                         #endregion
                     }
