@@ -152,58 +152,58 @@ namespace WebService
         {
             IDatabase database = DatabaseFactory.GetDatabase();
             Security.CheckLogin(username, password);
-            HopDongDAO hopDongp = new HopDongDAO(database);
-            LoaiDVDAO loaiDV = new LoaiDVDAO(database);
+            HopDongDAO hopDongDAO = new HopDongDAO(database);
+            LoaiDVDAO loaiDVDAO = new LoaiDVDAO(database);
 
-            HopDong hd = hopDongp.Get(id);
-            LoaiDV l = loaiDV.Get(hd.IDLoaiDV);
+            HopDong hd = hopDongDAO.Get(id);
+            LoaiDV loaiDV = loaiDVDAO.Get(hd.IDLoaiDV);
 
             var conn = database.GetConnection();
             try
             {
                 using (var tran = conn.BeginTransaction())
                 {
-                    hopDongp.Delete(id, conn, tran);
+                    hopDongDAO.Delete(id, conn, tran);
 
-                    if (l.TablePhuLuc == "PLIMN")
+                    if (loaiDV.TablePhuLuc == "PLIMN")
                     {
-                        PLIMNDAO temp = new PLIMNDAO(database);
-                        var pl = temp.SelectDynamic(string.Format("IDHopDong='{0}'", id), "", conn, tran).Tables[0];
+                        PLIMNDAO plIMN = new PLIMNDAO(database);
+                        var pl = plIMN.SelectDynamic(string.Format("IDHopDong='{0}'", id), "", conn, tran).Tables[0];
                         if (pl.Rows.Count > 0)
                         {
-                            temp.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
+                            plIMN.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
 
                             PLIMNDichVuDAO plimnDV = new PLIMNDichVuDAO(database);
                             plimnDV.DeleteDynamic(string.Format("IDPLIMN='{0}'", pl.Rows[0]["IDPLIMN"]), conn, tran);
                         }
                     }
-                    else if (l.TablePhuLuc == "PLMMSI")
+                    else if (loaiDV.TablePhuLuc == "PLMMSI")
                     {
-                        PLMMSIDAO temp = new PLMMSIDAO(database);
-                        temp.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
+                        PLMMSIDAO plMMSI = new PLMMSIDAO(database);
+                        plMMSI.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
                     }
-                    else if (l.TablePhuLuc == "PLKyThuat")
+                    else if (loaiDV.TablePhuLuc == "PLKyThuat")
                     {
-                        PLKyThuatDAO temp = new PLKyThuatDAO(database);
-                        var pl = temp.SelectDynamic(string.Format("IDHopDong='{0}'", id), "");
+                        PLKyThuatDAO plKyThuat = new PLKyThuatDAO(database);
+                        var pl = plKyThuat.SelectDynamic(string.Format("IDHopDong='{0}'", id), "");
                         if (pl.Tables[0].Rows.Count > 0)
                         {
-                            Guid id1 = (Guid)pl.Tables[0].Rows[0]["IDPLKyThuat"];
-                            temp.Delete(id1, conn, tran);
+                            Guid idPLKyThuat = (Guid)pl.Tables[0].Rows[0]["IDPLKyThuat"];
+                            plKyThuat.Delete(idPLKyThuat, conn, tran);
                         }
                         // The devices hold the contract's id (PLKyThuat_Save).
-                        PLKyThuatThietBiDAO temp1 = new PLKyThuatThietBiDAO(database);
-                        temp1.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
+                        PLKyThuatThietBiDAO plKyThuatThietBi = new PLKyThuatThietBiDAO(database);
+                        plKyThuatThietBi.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
                     }
-                    else if (l.TablePhuLuc == "PLKhac")
+                    else if (loaiDV.TablePhuLuc == "PLKhac")
                     {
-                        PLKhacDAO temp = new PLKhacDAO(database);
-                        temp.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
+                        PLKhacDAO plKhac = new PLKhacDAO(database);
+                        plKhac.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
                     }
-                    else if (l.TablePhuLuc == "PLVT02")
+                    else if (loaiDV.TablePhuLuc == "PLVT02")
                     {
-                        PLVT02DAO temp = new PLVT02DAO(database);
-                        temp.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
+                        PLVT02DAO plVT02 = new PLVT02DAO(database);
+                        plVT02.DeleteDynamic(string.Format("IDHopDong='{0}'", id), conn, tran);
                     }
                     else
                     {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web.Services;
 using System.Data;
-using System.Collections.Generic;
 using GALRIVAN.Fensatro.DAO;
 using GALRIVAN.Interface;
 using GALRIVAN.Fensatro.Entities;
@@ -24,7 +23,6 @@ namespace WebService
             //Lay data
             HopDongDAO hopdongDAO = new HopDongDAO(dbase);
             DataSet ds = hopdongDAO.SelectAccountThongKe(tenDonViKy, ngayKy, ngayThanhLy, dynamic);
-            DataTable dt = ds.Tables[0];
             return ds;
         }
 
@@ -93,11 +91,11 @@ namespace WebService
                 List<SyncDetail> lsSyncSource = new List<SyncDetail>();
                 lsSyncSource.Add(new SyncDetail { IDRow = hd.Id, UpdateTable = "HopDong", UpdateType = Synchronize.InsertUpdateType, Record = hd });
                 lsSyncSource.Add(new SyncDetail { IDRow = imn.Id, UpdateTable = "PLIMN", UpdateType = Synchronize.InsertUpdateType });
-                foreach (PLIMNDichVu plkhacct in lsPLIMNDichVu)
+                foreach (PLIMNDichVu imndichvu in lsPLIMNDichVu)
                 {
-                    plkhacct.IDPLIMN = imn.Id;
-                    imndichvuDAO.Save(plkhacct, conn, trans);
-                    lsSyncSource.Add(new SyncDetail { IDRow = plkhacct.Id, UpdateTable = "PLIMNDichVu", UpdateType = Synchronize.InsertUpdateType });
+                    imndichvu.IDPLIMN = imn.Id;
+                    imndichvuDAO.Save(imndichvu, conn, trans);
+                    lsSyncSource.Add(new SyncDetail { IDRow = imndichvu.Id, UpdateTable = "PLIMNDichVu", UpdateType = Synchronize.InsertUpdateType });
                 }
 
                 foreach (Guid idDel in lsDeleted)
@@ -166,16 +164,16 @@ namespace WebService
             IDatabase dbase = DatabaseFactory.GetDatabase();
 
             Security.CheckLogin(username, password);
-            PLKhacDAO phachDAO = new PLKhacDAO(dbase);
+            PLKhacDAO plkhacDAO = new PLKhacDAO(dbase);
 
-            DataSet ds = phachDAO.SelectDynamic(string.Format("IDHopDong='{0}'", id), "");
+            DataSet ds = plkhacDAO.SelectDynamic(string.Format("IDHopDong='{0}'", id), "");
             DataTable dt = ds.Tables[0];
 
             if (dt.Rows.Count > 0)
             {
-                Guid idimn = (Guid)dt.Rows[0]["IDPLKhac"];
-                PLKhac imn = phachDAO.Get(idimn);
-                return imn;
+                Guid idpl = (Guid)dt.Rows[0]["IDPLKhac"];
+                PLKhac pl = plkhacDAO.Get(idpl);
+                return pl;
             }
             else return null;
         }
@@ -187,23 +185,22 @@ namespace WebService
 
             Security.CheckLogin(username, password);
             HopDongDAO hopdongDAO = new HopDongDAO(dbase);
-            PLKyThuatDAO plKhacThietBiDAO = new PLKyThuatDAO(dbase);
-            PLKyThuatThietBiDAO kytthuatDAO = new PLKyThuatThietBiDAO(dbase);
+            PLKyThuatThietBiDAO thietbiDAO = new PLKyThuatThietBiDAO(dbase);
 
             using (IDbConnection conn = dbase.GetConnection())
             using (IDbTransaction trans = conn.BeginTransaction())
             {
                 hopdongDAO.Save(hd, conn, trans);
 
-                foreach (PLKyThuatThietBi plkhacct in lsKTTB)
+                foreach (PLKyThuatThietBi thietbi in lsKTTB)
                 {
-                    plkhacct.IDHopDong = hd.Id;
-                    kytthuatDAO.Save(plkhacct, conn, trans);
+                    thietbi.IDHopDong = hd.Id;
+                    thietbiDAO.Save(thietbi, conn, trans);
                 }
 
                 foreach (Guid idDel in lsDeleted)
                 {
-                    kytthuatDAO.Delete(idDel, conn, trans);
+                    thietbiDAO.Delete(idDel, conn, trans);
                 }
 
                 List<SyncDetail> lsSyncSource = new List<SyncDetail>();
@@ -230,16 +227,16 @@ namespace WebService
             IDatabase dbase = DatabaseFactory.GetDatabase();
 
             Security.CheckLogin(username, password);
-            PLKyThuatDAO phachDAO = new PLKyThuatDAO(dbase);
+            PLKyThuatDAO kythuatDAO = new PLKyThuatDAO(dbase);
 
-            DataSet ds = phachDAO.SelectDynamic(string.Format("IDHopDong='{0}'", id), "");
+            DataSet ds = kythuatDAO.SelectDynamic(string.Format("IDHopDong='{0}'", id), "");
             DataTable dt = ds.Tables[0];
 
             if (dt.Rows.Count > 0)
             {
-                Guid idimn = (Guid)dt.Rows[0]["IDPLKyThuat"];
-                PLKyThuat imn = phachDAO.Get(idimn);
-                return imn;
+                Guid idpl = (Guid)dt.Rows[0]["IDPLKyThuat"];
+                PLKyThuat pl = kythuatDAO.Get(idpl);
+                return pl;
             }
             else return null;
         }
@@ -250,16 +247,16 @@ namespace WebService
             IDatabase dbase = DatabaseFactory.GetDatabase();
 
             Security.CheckLogin(username, password);
-            PLKyThuatThietBiDAO phachDAO = new PLKyThuatThietBiDAO(dbase);
+            PLKyThuatThietBiDAO thietbiDAO = new PLKyThuatThietBiDAO(dbase);
 
-            DataSet ds = phachDAO.SelectDynamic(string.Format("IDHopDong='{0}'", id), "");
+            DataSet ds = thietbiDAO.SelectDynamic(string.Format("IDHopDong='{0}'", id), "");
             DataTable dt = ds.Tables[0];
             List<PLKyThuatThietBi> ls = new List<PLKyThuatThietBi>();
             foreach (DataRow dr in dt.Rows)
             {
-                Guid idimn = (Guid)dr["IDPLKyThuatThietBi"];
-                PLKyThuatThietBi imn = phachDAO.Get(idimn);
-                ls.Add(imn);
+                Guid idthietbi = (Guid)dr["IDPLKyThuatThietBi"];
+                PLKyThuatThietBi thietbi = thietbiDAO.Get(idthietbi);
+                ls.Add(thietbi);
             }
             return ls;
         }
