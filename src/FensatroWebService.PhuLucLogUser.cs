@@ -69,13 +69,13 @@ namespace WebService
                             {
                                 if (dr.RowState != DataRowState.Deleted)
                                 {
-                                    var entitPLCplusAccount = MappingLocalEntityDataRow.ToEntityPLCPlusAccount(dr);
-                                    entitPLCplusAccount.IDPLCPlus = item.Id;
+                                    var cplusAccount = MappingLocalEntityDataRow.ToEntityPLCPlusAccount(dr);
+                                    cplusAccount.IDPLCPlus = item.Id;
 
-                                    daoCPlusAccount.Save(entitPLCplusAccount, conn, trans);
+                                    daoCPlusAccount.Save(cplusAccount, conn, trans);
                                     lsSyncDetail.Add(new SyncDetail()
                                     {
-                                        IDRow = entitPLCplusAccount.Id,
+                                        IDRow = cplusAccount.Id,
                                         UpdateTable = "PLCPlusAccount",
                                         UpdateType = Synchronize.InsertUpdateType
                                     });
@@ -627,7 +627,6 @@ namespace WebService
         [WebMethod]
         public DataSet User_Login(string username, string password)
         {
-            IDatabase db = DatabaseFactory.GetDatabase();
             return Security.CheckLogin(username, password);
         }
 

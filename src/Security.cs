@@ -54,8 +54,7 @@ namespace WebService
             // not the user's group. The username "admin" sees every row. For example, a row at
             // level 1 owned by group A is hidden from a group B user but shown to group A and to
             // admin.
-            bool flag = !(Common.ParseInt(row["RSSecurityLevel"] + "") == 1 && Common.ParseGuid(row["RSIDGroupUser"]) != user.IDGroupUser && Common.ParseGuid(row["RSIDGroupUser"]) != Guid.Empty) || user.Username == "admin";
-            return flag;
+            return !(Common.ParseInt(row["RSSecurityLevel"] + "") == 1 && Common.ParseGuid(row["RSIDGroupUser"]) != user.IDGroupUser && Common.ParseGuid(row["RSIDGroupUser"]) != Guid.Empty) || user.Username == AdminUser;
         }
 
         public static void SecurityFilter(DataSet ds, string username)

@@ -19,7 +19,7 @@ namespace WebService
         private string webservice = "";
         private List<Site> lsSites;
 
-        public static Synchronize o;
+        public static Synchronize Instance;
         public static Guid IDUser = Guid.Empty;
 
         /// <summary>
@@ -28,9 +28,9 @@ namespace WebService
         /// </summary>
         public static Synchronize GetSynchronize()
         {
-            if (o == null)
-                o = new Synchronize();
-            return o;
+            if (Instance == null)
+                Instance = new Synchronize();
+            return Instance;
         }
 
         public Synchronize()
@@ -44,10 +44,10 @@ namespace WebService
             DataSet ds = null;
             if (!isHead)
             {
-                ds = siteDAO.SelectDynamic(string.Format("IsHead=1"), "");
+                ds = siteDAO.SelectDynamic("IsHead=1", "");
             }
             else {
-                ds = siteDAO.SelectDynamic(string.Format("IsHead=0"), "");
+                ds = siteDAO.SelectDynamic("IsHead=0", "");
             }
             lsSites = new List<Site>();
             foreach (DataRow dr in ds.Tables[0].Rows)
@@ -70,48 +70,44 @@ namespace WebService
         public void Save(string username, Entity o, string table, IDbConnection con, IDbTransaction ts)
         {
             Synchronize s = Synchronize.GetSynchronize();
-            string u = username;
             SyncDetail sd = new SyncDetail();
             sd.IDRow = o.IDRecord;
             sd.UpdateTable = table;
             sd.UpdateType = InsertUpdateType;
             sd.Record = o;
-            s.Save(u, sd, con, ts);
+            s.Save(username, sd, con, ts);
         }
 
         public void Delete(string username, Guid rowid, string table, IDbConnection con, IDbTransaction ts)
         {
             Synchronize s = Synchronize.GetSynchronize();
-            string u = username;
             SyncDetail sd = new SyncDetail();
             sd.IDRow = rowid;
             sd.UpdateTable = table;
             sd.UpdateType = DeleteType;
-            s.Save(u, sd, con, ts);
+            s.Save(username, sd, con, ts);
         }
 
         public void DeleteDynamic(string username, string whereCondition, string table, IDbConnection con, IDbTransaction ts)
         {
             Synchronize s = Synchronize.GetSynchronize();
-            string u = username;
             SyncDetail sd = new SyncDetail();
             sd.WhereCondition = whereCondition;
             sd.UpdateTable = table;
             // Queued as a delete by condition, as every other delete by condition is.
             sd.UpdateType = DeleteDynamicType;
-            s.Save(u, sd, con, ts);
+            s.Save(username, sd, con, ts);
         }
 
         public void Save(string username, Entity o, string table, int updatetype, IDbConnection con, IDbTransaction ts)
         {
             Synchronize s = Synchronize.GetSynchronize();
-            string u = username;
             SyncDetail sd = new SyncDetail();
             sd.IDRow = o.IDRecord;
             sd.UpdateTable = table;
             sd.UpdateType = updatetype;
             sd.Record = o;
-            s.Save(u, sd, con, ts);
+            s.Save(username, sd, con, ts);
         }
 
         public void Save(string username, SyncDetail syncDetail, IDbConnection con, IDbTransaction ts)

@@ -119,7 +119,7 @@ namespace WebService.Tests
                 dt.Rows.Add(annex.Item2);
             }
             Site branch = ws.Site_Save(new Site { TenSite = "Chi nhánh", WebSevice = "http://b1/ws.asmx" }, Service.Admin, Service.Password);
-            Synchronize.o = null;
+            Synchronize.Instance = null;
             try
             {
                 ws.PLVTHangHai_Save(hd, ds, null, null, null, Service.Admin, Service.Password);
@@ -130,7 +130,7 @@ namespace WebService.Tests
             finally
             {
                 ws.Site_Delete(branch.Id, Service.Admin, Service.Password);
-                Synchronize.o = null;
+                Synchronize.Instance = null;
             }
         }
 

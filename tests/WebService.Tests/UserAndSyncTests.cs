@@ -93,7 +93,7 @@ namespace WebService.Tests
             Site b1 = ws.Site_Save(new Site { TenSite = "Chi nhánh 1", WebSevice = "http://b1/ws.asmx" }, Service.Admin, Service.Password);
             Site b2 = ws.Site_Save(new Site { TenSite = "Chi nhánh 2", WebSevice = "http://b2/ws.asmx" }, Service.Admin, Service.Password);
             Site self = ws.Site_Save(new Site { TenSite = "Tự thân", WebSevice = "http://127.0.0.1:8080/FensatroWebService.asmx" }, Service.Admin, Service.Password);
-            Synchronize.o = null;
+            Synchronize.Instance = null;
             try
             {
                 KhachHang kh = ws.KhachHang_Save(new KhachHang(), new List<NguoiLienHe> { new NguoiLienHe(), new NguoiLienHe() }, new List<Guid>(), Service.Admin, Service.Password);
@@ -112,7 +112,7 @@ namespace WebService.Tests
             {
                 foreach (Site s in new[] { b1, b2, self })
                     ws.Site_Delete(s.Id, Service.Admin, Service.Password);
-                Synchronize.o = null;
+                Synchronize.Instance = null;
             }
         }
 
