@@ -124,7 +124,7 @@ namespace WebService.Tests
             {
                 ws.PLVTHangHai_Save(hd, ds, null, null, null, Service.Admin, Service.Password);
                 DataRow sync = ws.Sync_SelectDynamic(string.Format("IDSite='{0}'", branch.Id), "", Service.Admin, Service.Password).Tables[0].Rows.Cast<DataRow>().Single();
-                DataTable details = ws.SyncDetail_SelectDynamic(string.Format("IDSync='{0}' AND UpdateType=3", sync["IDSync"]), "InOrder", Service.Admin, Service.Password).Tables[0];
+                DataTable details = ws.SyncDetail_SelectDynamic(string.Format("IDSync='{0}' AND UpdateType={1}", sync["IDSync"], Synchronize.DeleteDynamicType), "InOrder", Service.Admin, Service.Password).Tables[0];
                 Assert.Equal(new[] { "PLCPlusAccount", "PLInmarsatIMN", "PLVTDHangHaiThueBao" }, details.Rows.Cast<DataRow>().Select(r => r["UpdateTable"]));
             }
             finally
